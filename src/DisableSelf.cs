@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class DisableSelf : MonoBehaviour
+{
+	public void DisableMe()
+	{
+		gameObject.SetActive(false);
+	}
+
+	public void DestroyMe()
+	{
+		Destroy(gameObject);
+	}
+}

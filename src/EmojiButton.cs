@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class EmojiButton : MonoBehaviour {
+
+    public EmojiMenuController.Emojis emoji;
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class FinalScreenCongratulations : MonoBehaviour {
+	public void GoHome() {
+		PhotonNetwork.isMessageQueueRunning = false;
+		SceneManager.LoadScene("Home");
+	}
+}
