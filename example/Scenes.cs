@@ -1,0 +1,15 @@
+// The scene and prefab registry of the example host: one builder per scene file of the game.
+public static class Scenes
+{
+	public static void RegisterAll()
+	{
+		LoadingScene.Register();
+		HomeScene.Register();
+		TutorialScene.Register();
+		GameScene.Register();
+		SelectionScene.Register();
+		CollectionScene.Register();
+		TorneoScene.Register();
+		PacksScene.Register();
+	}
+}

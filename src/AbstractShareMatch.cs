@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public abstract class AbstractShareMatch : MonoBehaviour {
+	protected void ShareScreenshotOnFB() { }
+}

@@ -1,0 +1,3 @@
+public class BotSecondPlaySequence : SequenceBase {
+	public void Finish() { }
+}

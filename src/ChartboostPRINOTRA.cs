@@ -1,0 +1,4 @@
+public static class ChartboostPRINOTRA {
+	public static void ShowMoreGames() { }
+	public static void DisableAdvertisement() { }
+}

@@ -1,0 +1,4 @@
+public class DragDropSequence : SequenceBase {
+	public void DisableHandSprite() { }
+	public void FinishedPlayingCard() { }
+}

@@ -1,0 +1,4 @@
+public class FlipSequence : SequenceBase {
+	public void DisableHandSprite() { }
+	public void FinishedPlayingCard() { }
+}

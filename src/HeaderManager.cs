@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HeaderManager : MonoBehaviour {
+	public void SetHeaderInfo(Player user, Player rival) { }
+	public void ActiveHeader() { }
+}

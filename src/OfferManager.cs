@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class OfferManager : MonoBehaviour {
+	public enum eOfferType { OfferTypeStarterPack }
+
+	public static eOfferType type;
+}

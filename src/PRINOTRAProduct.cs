@@ -1,0 +1,3 @@
+public class PRINOTRAProduct {
+	public string GetLocalizedPrice() { return ""; }
+}

@@ -1,0 +1,3 @@
+public static class PhotonManager {
+	public static bool IsTournamentMatch() { return false; }
+}

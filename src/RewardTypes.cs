@@ -1,0 +1,4 @@
+public enum RewardTypes {
+	coins = 0,
+	packs = 1
+}

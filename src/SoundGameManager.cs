@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class SoundGameManager : MonoBehaviour {
+	public void PlayFx(string fxName, float volume) { }
+}

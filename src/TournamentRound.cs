@@ -1,0 +1,5 @@
+public enum TournamentRound {
+	quarterFinals = 1,
+	semiFinals = 2,
+	final = 3
+}

@@ -1,0 +1,5 @@
+public enum TournamentRoundStatus {
+	notPlayed = 0,
+	won = 1,
+	lost = 2
+}

@@ -1,0 +1,4 @@
+public enum TournamentStatus {
+	unregistered = 0,
+	registered = 1
+}

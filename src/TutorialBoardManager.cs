@@ -1,0 +1,4 @@
+public class TutorialBoardManager : BoardManager {
+	public Cell GetFlipSequenceCell() { return null; }
+	public Cell GetBotSecondPlaySequenceCell() { return null; }
+}

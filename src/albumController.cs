@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class albumController : MonoBehaviour {
+	public bool swipeBlocked;
+
+	public void AddCardLineUp(CardUI card) { }
+}

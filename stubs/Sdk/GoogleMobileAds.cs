@@ -1,0 +1,54 @@
+// Stand-in for the Google Mobile Ads Unity plugin (old pre-v7 API): no ad network, each call is logged.
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+	public enum AdPosition { Top, Bottom }
+
+	public class AdRequest
+	{
+		public class Builder
+		{
+			public AdRequest Build() { return new AdRequest(); }
+		}
+	}
+
+	public class AdSize
+	{
+		public static AdSize Banner { get; } = new AdSize();
+		public override string ToString() { return "Banner"; }
+	}
+
+	public class BannerView
+	{
+		public readonly string unitId;
+		public bool visible; // the plugin shows a banner once loaded
+
+		public BannerView(string unitId, AdSize size, AdPosition position)
+		{
+			this.unitId = unitId;
+			Debug.Log("[GoogleMobileAds] new BannerView " + unitId + " " + size + " " + position);
+		}
+
+		public void LoadAd(AdRequest request) { visible = true; Debug.Log("[GoogleMobileAds] banner LoadAd " + unitId); }
+		public void Show() { visible = true; Debug.Log("[GoogleMobileAds] banner Show " + unitId); }
+		public void Hide() { visible = false; Debug.Log("[GoogleMobileAds] banner Hide " + unitId); }
+		public void Destroy() { visible = false; Debug.Log("[GoogleMobileAds] banner Destroy " + unitId); }
+	}
+
+	public class InterstitialAd
+	{
+		public readonly string unitId;
+		bool loaded;
+
+		public InterstitialAd(string unitId)
+		{
+			this.unitId = unitId;
+			Debug.Log("[GoogleMobileAds] new InterstitialAd " + unitId);
+		}
+
+		public void LoadAd(AdRequest request) { loaded = true; Debug.Log("[GoogleMobileAds] interstitial LoadAd " + unitId); }
+		public bool IsLoaded() { return loaded; }
+		public void Show() { Debug.Log("[GoogleMobileAds] interstitial Show " + unitId); }
+	}
+}
