@@ -3,6 +3,7 @@ public static class Scenes
 {
 	public static void RegisterAll()
 	{
+		CardUIPrefab.Register();
 		LoadingScene.Register();
 		HomeScene.Register();
 		TutorialScene.Register();

@@ -55,6 +55,15 @@ public static class Config
 
     public static int percTipsApear;
 
+    public static void Init(JSONNode data)
+    {
+        ConfigureRarityPrices(data);
+        ConfigTutorial(data);
+        ConfigTournament(data);
+        ConfigBundles(data);
+        ConfigLocalPushes(data);
+    }
+
     private static void ConfigureRarityPrices(JSONNode data)
     {
         RarityDontDestroy rdd = RarityDontDestroy.instance;

@@ -1,10 +1,16 @@
 using UnityEngine;
 
+// Faces (Faces/<id>, else Faces/default) and shirts (Shirts/Shirt_<team>[_GK], null when missing) from Resources.
 public class FaceLoader : MonoBehaviour {
 	public static FaceLoader instance;
 
-	public void AddFacePlayer(int faceId) { }
-	public Sprite GetPlayerface(int faceId) { return null; }
-	public Texture2D GetPlayerfaceTexture(int faceId) { return null; }
-	public Sprite GetPlayerShirt(int teamId, bool shiny) { return null; }
+	void Awake() {
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	public void AddFacePlayer(int faceId) { GetPlayerfaceTexture(faceId); }
+	public Sprite GetPlayerface(int faceId) { return Resources.Load<Sprite>("Faces/" + faceId) ?? Resources.Load<Sprite>("Faces/default"); }
+	public Texture2D GetPlayerfaceTexture(int faceId) { return Resources.Load<Texture2D>("Faces/" + faceId) ?? Resources.Load<Texture2D>("Faces/default"); }
+	public Sprite GetPlayerShirt(int teamId, bool goalkeeper) { return Resources.Load<Sprite>("Shirts/Shirt_" + teamId + (goalkeeper ? "_GK" : "")); }
 }

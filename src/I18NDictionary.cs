@@ -1,3 +1,14 @@
+using SimpleJSON;
+using UnityEngine;
+
+// Translated strings, Resources/Data/Strings, in the language PlayerPrefs "Language" holds (English by default);
+// a key without a translation reads as itself.
 public static class I18NDictionary {
-	public static string Get(string key) { return key; }
+	static JSONNode strings;
+
+	public static string Get(string key) {
+		if (strings == null) strings = JSON.Parse(Resources.Load<TextAsset>("Data/Strings").text);
+		JSONNode text = strings[PlayerPrefs.GetString("Language", "English")][key];
+		return text == null ? key : text.Value;
+	}
 }

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Reflection;
+using SimpleJSON;
 using UnityEngine;
 
 public class RarityDontDestroy : MonoBehaviour {
@@ -24,10 +27,36 @@ public class RarityDontDestroy : MonoBehaviour {
 
 	public static RarityDontDestroy instance;
 
-	public ColoresCartaRarezas GetColoresRareza(int rarity) { return null; }
-	public ColoresCartaRarezas GetColoresBloqueado() { return null; }
-	public Color getColorRarezaToken(int rarity, bool shiny) { return default(Color); }
-	public Color getColorFondoRarezaToken(int rarity) { return default(Color); }
-	public int GetPrice(Types type) { return 0; }
-	public void SetPrice(Types type, int price) { }
+	public ColoresCartaRarezas[] coloresRarezas;
+	public ColoresCartaRarezas coloresBloqueado;
+	Dictionary<Types, int> prices = new Dictionary<Types, int>();
+
+	// Resources/Data/RarityColors: per colour field, six hex values (rarities 1..5, then the locked set).
+	void Awake() {
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+		JSONNode data = JSON.Parse(Resources.Load<TextAsset>("Data/RarityColors").text);
+		coloresRarezas = new ColoresCartaRarezas[5];
+		for (int i = 0; i < 5; i++)
+			coloresRarezas[i] = Read(data, i);
+		coloresBloqueado = Read(data, 5);
+	}
+
+	static ColoresCartaRarezas Read(JSONNode data, int i) {
+		ColoresCartaRarezas c = new ColoresCartaRarezas();
+		foreach (FieldInfo f in typeof(ColoresCartaRarezas).GetFields())
+			if (f.FieldType == typeof(Color))
+				f.SetValue(c, FranchiseUtil.GetColor(data[f.Name][i]));
+		c.efectoShiny = new Material(Shader.Find("Orb")) { name = "EfectoShiny" + (i + 1), color = c.colorPerlasShiny };
+		c.efectoShinyStats = new Material(Shader.Find("Orb")) { name = "EfectoShinyStats" + (i + 1), color = c.colorPerlasShiny };
+		return c;
+	}
+
+	public ColoresCartaRarezas GetColoresRareza(int rarity) { return coloresRarezas[rarity - 1]; }
+	public ColoresCartaRarezas GetColoresBloqueado() { return coloresBloqueado; }
+	// Token colours take the rarity counted from 0.
+	public Color getColorRarezaToken(int rarity, bool shiny) { return shiny ? coloresRarezas[rarity].colorPerlasShiny : coloresRarezas[rarity].colorBase; }
+	public Color getColorFondoRarezaToken(int rarity) { return coloresRarezas[rarity].fondo; }
+	public int GetPrice(Types type) { int price; prices.TryGetValue(type, out price); return price; }
+	public void SetPrice(Types type, int price) { prices[type] = price; }
 }

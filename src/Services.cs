@@ -1,3 +1,4 @@
+using SimpleJSON;
 using UnityEngine;
 
 public class Services : MonoBehaviour {
@@ -5,5 +6,23 @@ public class Services : MonoBehaviour {
 
 	public Franchises currentFranchise;
 
-	public string GetSiglasFranquicia(Franchises franchise) { return ""; }
+	void Awake() {
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+	}
+
+	// Runs after CargaInterescena's Start (its object comes first in Loading), which readies Carga.
+	void Start() {
+		JSONNode data = GameServer.Login();
+		CardRepository.DestroyRepository();
+		CardRepository.Init(data["cards"]);
+		User.Init(data["user"]);
+		Config.Init(data["config"]);
+		AdvertisementManager.ConfigAdvertisement(data["config"]);
+		Tournament.Init(data["tournament"]);
+		AppsFlyerStart.Setup();
+		CargaInterescena.instance.cargaEscena(User.tutorialFinished ? "Home" : "Tutorial");
+	}
+
+	public string GetSiglasFranquicia(Franchises franchise) { return FranchiseUtil.getTeamAcronymById((int)franchise); }
 }

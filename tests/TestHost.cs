@@ -2,12 +2,14 @@ using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
-// Starts the game as the example host does, on a clean engine, for each test.
+// Starts the game as the example host does, on a clean engine and a server read afresh from its data files;
+// returns with the first scene after Loading and Carga active (Home with the shipped data).
 public static class TestHost
 {
 	public static void Boot()
 	{
 		EngineHost.Reset();
+		GameServer.Load();
 		ExampleHost.Start();
 	}
 }

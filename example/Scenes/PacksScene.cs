@@ -10,5 +10,6 @@ public static class PacksScene
 
 	static void Build()
 	{
+		Make.Obj("videoPrueba").AddComponent<videoPrueba>();
 	}
 }

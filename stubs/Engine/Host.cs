@@ -312,7 +312,7 @@ namespace UnityEngine
 		{
 			for (Type t = src.GetType(); t != null && !engineBases.Contains(t); t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly) f.SetValue(dst, Value(f.GetValue(src), map));
+					if (!f.IsDefined(typeof(NonSerializedAttribute), false) && !f.IsInitOnly && (f.IsPublic || f.IsDefined(typeof(SerializeField), false) || t.Assembly == typeof(Object).Assembly)) f.SetValue(dst, Value(f.GetValue(src), map));
 		}
 
 		internal static object Value(object v, Dictionary<Object, Object> map)

@@ -15,13 +15,11 @@ namespace FyberPlugin
 
 	public static class FyberCallback
 	{
-		public static event Action<Ad> AdAvailable;
-
-		// The host (or the ads code) calls this to hand a rewarded video to the subscribers.
-		public static void OfferRewardedVideo()
+		// As the SDK after a request: each subscriber is offered a rewarded video at once.
+		public static event Action<Ad> AdAvailable
 		{
-			Debug.Log("[Fyber] offering rewarded video to " + (AdAvailable == null ? 0 : AdAvailable.GetInvocationList().Length) + " subscriber(s)");
-			if (AdAvailable != null) AdAvailable(new Ad(AdFormat.REWARDED_VIDEO));
+			add { Debug.Log("[Fyber] offering rewarded video"); value(new Ad(AdFormat.REWARDED_VIDEO)); }
+			remove { }
 		}
 	}
 }

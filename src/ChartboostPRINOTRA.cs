@@ -1,4 +1,0 @@
-public static class ChartboostPRINOTRA {
-	public static void ShowMoreGames() { }
-	public static void DisableAdvertisement() { }
-}
