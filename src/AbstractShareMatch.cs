@@ -1,5 +1,7 @@
 using UnityEngine;
 
 public abstract class AbstractShareMatch : MonoBehaviour {
-	protected void ShareScreenshotOnFB() { }
+	protected void ShareScreenshotOnFB() {
+		UIOverlayManager.CreateGameFaccebookScreenshoot();
+	}
 }

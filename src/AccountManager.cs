@@ -118,7 +118,7 @@ public class AccountManager : MonoBehaviour {
 	}
 
 	public void ChangeLanguageButton (Image button, bool active) {
-		Text text = button.GetComponentInChildren<Text> ();
+		Text text = button.GetComponentInChildren<Text> (true);
 		if (active) {
 			text.color = LanguageTextColorOn;
 			button.color = ButtonLanguageOn;

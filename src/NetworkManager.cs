@@ -1,8 +1,32 @@
+using System;
 using UnityEngine;
 
+// The match's messages to and from the rival's phone through Photon.
 public class NetworkManager : MonoBehaviour {
 	public const byte EMOJI_EVENT = 1;
+	public const byte PLAY_EVENT = 2;
 	public static NetworkManager instance;
 
-	public void SendMessageEv(EmojiMenuController.Emojis emoji) { }
+	void Awake() {
+		instance = this;
+		PhotonNetwork.OnEventCall = OnEvent;
+	}
+
+	void OnDestroy() {
+		PhotonNetwork.OnEventCall -= OnEvent;
+	}
+
+	public void SendMessageEv(EmojiMenuController.Emojis emoji) {
+		PhotonNetwork.RaiseEvent(EMOJI_EVENT, emoji.ToString());
+	}
+
+	public void SendPlayEv(CardUI card, Cell cell) {
+		PhotonNetwork.RaiseEvent(PLAY_EVENT, card.getCardData().Id + "," + cell.row + "," + cell.column);
+	}
+
+	void OnEvent(byte code, object content) {
+		EmojiMenuController.Emojis emoji;
+		if (code == EMOJI_EVENT && Enum.TryParse((string)content, out emoji))
+			EmojiMenuController.instance.ShowReceivedEmoji(emoji);
+	}
 }

@@ -1,6 +1,21 @@
 using UnityEngine;
+using UnityEngine.UI;
 
+// Runs the shiny orb material's fill up and down, on a card's image (SetMaterial) or a token's renderer (LinkMaterial).
 public class OrbAnimator : MonoBehaviour {
-	public void SetMaterial(Material material) { }
-	public void LinkMaterial(int index) { }
+	public float speed = 2f;
+	Material material;
+
+	public void SetMaterial(Material m) {
+		material = m;
+		GetComponent<Graphic>().material = m;
+	}
+
+	public void LinkMaterial(int index) {
+		material = GetComponent<Renderer>().materials[index];
+	}
+
+	void Update() {
+		if (material != null) material.SetFloat(OrbVariable.FILL, 0.5f + 0.5f * Mathf.Sin(Time.time * speed));
+	}
 }

@@ -1,9 +1,23 @@
 using SimpleJSON;
 
+// The tournament's requests to the game's server.
 public class ServicesTournament {
 	private static ServicesTournament instance;
 
 	public static ServicesTournament GetInstance() { return instance ?? (instance = new ServicesTournament()); }
-	public void Register() { }
-	public void RegisterWithPaymentCB(JSONNode response) { }
+
+	// Coins are charged unless the entry is free.
+	public void Register() { SignedIn(GameServer.SignUpTournament(false)); }
+
+	// After a paid purchase: no coins charged.
+	public void RegisterWithPaymentCB(JSONNode response) { SignedIn(GameServer.SignUpTournament(true)); }
+
+	void SignedIn(JSONNode response)
+	{
+		User.coins = response["coins"].AsInt;
+		User.FreeTournament = response["free_tournament"].AsInt == 1;
+		Tournament.SignIn();
+		if (PopupOverlay.instance) PopupOverlay.instance.CerrarOverlay();
+		if (TournamentController.instance) TournamentController.instance.Show();
+	}
 }

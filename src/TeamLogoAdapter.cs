@@ -49,7 +49,7 @@ public class TeamLogoAdapter : MonoBehaviour
     teamLogo.sprite = logoToUse.sourceImage;
     if (teamLogo.sprite == null)
     {
-      logoToUse.franquicia = Services.instance.currentFranchise;
+      logoToUse = teamLogos.Find(l => l.franquicia == Services.instance.currentFranchise);
       teamLogo.sprite = logoToUse.sourceImage;
     }
     teamLogo.rectTransform.anchoredPosition = new Vector2(logoToUse.posX, logoToUse.posY);

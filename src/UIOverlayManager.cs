@@ -3,8 +3,34 @@ using UnityEngine.UI;
 using UnityEngine;
 
 public static class UIOverlayManager {
-	public static void CreateTimedSpinner(float seconds) { }
-	public static void CreateCoinsErrorOverlay(string message, Action onClose) { }
+	// A spinner over the whole screen (taps blocked) for that long; 0: until the end of the frame.
+	public static void CreateTimedSpinner(float seconds) {
+		GameObject spinner = new GameObject("Spinner");
+		((RectTransform)spinner.transform).position = new Vector3(360, 640, 0);
+		((RectTransform)spinner.transform).sizeDelta = new Vector2(720, 1280);
+		spinner.AddComponent<Image>().color = new Color(0, 0, 0, 0.5f);
+		UnityEngine.Object.Destroy(spinner, seconds);
+	}
+	// The message over the whole screen and an OK button that closes it.
+	public static void CreateCoinsErrorOverlay(string message, Action onClose) {
+		GameObject overlay = new GameObject("CoinsErrorOverlay");
+		RectTransform rt = (RectTransform)overlay.transform;
+		rt.position = new Vector3(360, 640, 0);
+		rt.sizeDelta = new Vector2(720, 1280);
+		overlay.AddComponent<Image>().color = new Color(0, 0, 0, 0.7f);
+		GameObject text = new GameObject("CoinsErrorText");
+		text.transform.SetParent(rt, false);
+		text.AddComponent<Text>().text = message;
+		GameObject ok = new GameObject("CoinsErrorOk");
+		ok.transform.SetParent(rt, false);
+		ok.transform.localPosition = new Vector3(0, -150, 0);
+		((RectTransform)ok.transform).sizeDelta = new Vector2(220, 100);
+		ok.AddComponent<Image>();
+		ok.AddComponent<Button>().onClick.AddListener(() => {
+			UnityEngine.Object.Destroy(overlay);
+			if (onClose != null) onClose();
+		});
+	}
 	// The sell overlay over the whole screen: the price, confirm (one copy sold through the server) and cancel.
 	public static void CreateTextOverlaySellCard(int cardId, int price, Action onSold, Action onCancel) {
 		GameObject overlay = new GameObject("SellCardOverlay");
@@ -40,5 +66,9 @@ public static class UIOverlayManager {
 			if (onCancel != null) onCancel();
 		});
 	}
-	public static void CreateGameFaccebookScreenshoot() { }
+	// The final screen's shot, shared on Facebook with the result and the score.
+	public static void CreateGameFaccebookScreenshoot() {
+		GameManager gm = GameManager.instance;
+		Facebook.Unity.FB.FeedShare("screenshot.png", gm.resultText.text, gm.scoreText.text);
+	}
 }

@@ -44,7 +44,7 @@ public class AdsTests
 		EngineHost.Logs.Clear();
 		Load("Game");
 		Load("Home");
-		Assert.False(Logged("[GoogleMobileAds]"));
+		Assert.False(Logged("[GoogleMobileAds] new") || Logged("Show"));
 		Assert.Equal(2, PlayerPrefs.GetInt("ganadas"));
 	}
 
@@ -58,7 +58,7 @@ public class AdsTests
 		Load(scene);
 		Assert.Equal(shown, Logged("interstitial Show YOUR_ADMOB_INTERSTITIAL_UNIT_ID_MITAFEN"));
 		Assert.Equal(shown ? 0 : wins, PlayerPrefs.GetInt("ganadas"));
-		Assert.False(Logged("banner Show"));
+		Assert.Equal(scene == "Home", Logged("banner Show"));
 	}
 
 	[Fact]

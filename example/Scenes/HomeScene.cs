@@ -40,6 +40,9 @@ public static class HomeScene
 		}
 		Make.Button("SettingsButton", root, 290, 570, 100, 100, home.OpenSettings);
 		// Below y -460 is left for the ads' banner.
+		// Ads: the banner shown once started, the interstitial after two wins.
+		Make.Obj("Banner").AddComponent<Banner>().Invoke("MostrarBanner", 0);
+		Make.Obj("Intersitial").AddComponent<Intersitial>();
 
 		GameObject panel = Make.Image("SettingsPanel", root, 0, 0, 720, 1280).gameObject;
 		panel.SetActive(false);

@@ -40,4 +40,15 @@ public static class GameServer
 		Debug.Log("[Server] sell card " + cardId + " for " + price + ": coins " + user["coins"] + ", held " + user["cards"][id]);
 		return JSON.Parse("{\"coins\":" + user["coins"] + "}");
 	}
+
+	// Signs the user up for the tournament: a free entry is used up, else the price is charged in coins unless paid by money.
+	public static JSONNode SignUpTournament(bool paid)
+	{
+		int price = (int)user["free_tournament"] == 1 || paid ? 0 : (int)config["config_tournament_price"];
+		user["free_tournament"] = 0;
+		user["coins"] = (int)user["coins"] - price;
+		tournament["status"] = 1; tournament["round"] = 1; tournament["round_status"] = 0;
+		Debug.Log("[Server] tournament sign-up for " + price + " coins: coins " + user["coins"]);
+		return JSON.Parse("{\"coins\":" + user["coins"] + ",\"free_tournament\":0}");
+	}
 }

@@ -1,3 +1,0 @@
-public static class GPGServices {
-	public static void AddTournamentPlayed() { }
-}

@@ -1,3 +1,0 @@
-public class PRINOTRAProduct {
-	public string GetLocalizedPrice() { return ""; }
-}

@@ -1,6 +1,0 @@
-public class PRINOTRARateMyAppWrapper {
-	public static PRINOTRARateMyAppWrapper instance;
-
-	public void SetPlacement(string placement) { }
-	public void AskForReview() { }
-}

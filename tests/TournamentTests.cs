@@ -1,0 +1,128 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using Xunit;
+
+public class TournamentTests
+{
+	static void Open(string scene) { CargaInterescena.instance.cargaEscena(scene); EngineHost.Wait(2f); Assert.Equal(scene, SceneManager.GetActiveScene().name); }
+	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
+	static bool Shown(string name) { return GameObject.Find(name) != null; }
+	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
+	static void Ended(TournamentRound round, TournamentRoundStatus status)
+	{
+		TestHost.Boot();
+		Tournament.SignIn();
+		Tournament.round = round;
+		Tournament.roundStatus = status;
+		Open("Torneo");
+	}
+
+	[Theory]
+	[InlineData(6, false, "LockedBlock", "Tournaments open at division 5")]
+	[InlineData(4, true, "FreeButton", "")]
+	[InlineData(4, false, "CoinsButton", "500 0,99 €")]
+	public void PopupViewsAndFreeEntry(int league, bool free, string view, string texts)
+	{
+		TestHost.Boot();
+		User.league = league;
+		User.FreeTournament = free;
+		GameServer.user["free_tournament"] = free ? 1 : 0;
+		Open("Torneo");
+		Assert.Equal("1000 coins 3 packs 250 coins", Text("Recompensa1") + " " + Text("Recompensa2") + " " + Text("Recompensa3"));
+		Assert.Equal(new[] { view == "LockedBlock", view == "FreeButton", view == "CoinsButton", view == "CoinsButton" },
+			new[] { Shown("LockedBlock"), Shown("FreeButton"), Shown("CoinsButton"), Shown("MoneyButton") });
+		if (league > 5) Assert.Equal(texts, Text("LockedMessage"));
+		if (view == "CoinsButton") Assert.Equal(texts, Text("CoinsPrice") + " " + Text("MoneyPrice"));
+		if (!free) return;
+		ExampleHost.Tap("FreeButton");
+		Assert.Equal(TournamentStatus.registered, Tournament.status);
+		Assert.Equal(1500, User.coins);
+		Assert.False(User.FreeTournament);
+		Assert.True(Shown("PlayButton") && !Shown("PopupOverlay"));
+		NoErrors();
+	}
+
+	[Theory]
+	[InlineData(1500, 1000)]
+	[InlineData(400, 400)]
+	public void SignUpWithCoinsChargesOrIsRefused(int coins, int left)
+	{
+		TestHost.Boot();
+		User.coins = coins;
+		GameServer.user["coins"] = coins;
+		Open("Torneo");
+		ExampleHost.Tap("CoinsButton");
+		Assert.Equal(left, User.coins);
+		Assert.Equal(coins != left, Tournament.status == TournamentStatus.registered);
+		Assert.Equal(coins == left, Shown("CoinsErrorOverlay"));
+		if (coins == left) {
+			Assert.Equal("Not enough coins", Text("CoinsErrorText"));
+			ExampleHost.Tap("CoinsErrorOk");
+			Assert.False(Shown("CoinsErrorOverlay"));
+			Assert.True(Shown("PopupOverlay"));
+		} else Assert.Equal("Quarter-final", Text("RoundText"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void PayWithMoneyStaysUnpaidUnlessBillingPays()
+	{
+		TestHost.Boot();
+		Open("Torneo");
+		ExampleHost.Tap("MoneyButton");
+		Assert.Contains("[Billing] buy tournament_entry for 0,99 €: not paid", EngineHost.Logs);
+		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
+		try {
+			Payments.paid = true;
+			ExampleHost.Tap("MoneyButton");
+		} finally { Payments.paid = false; }
+		Assert.Equal(TournamentStatus.registered, Tournament.status);
+		Assert.Equal(1500, User.coins);
+		Assert.True(Shown("PlayButton"));
+		NoErrors();
+	}
+
+	[Theory]
+	[InlineData(TournamentRound.quarterFinals, TournamentRoundStatus.lost, "Knocked out!", "")]
+	[InlineData(TournamentRound.semiFinals, TournamentRoundStatus.lost, "Well played!", "X250")]
+	[InlineData(TournamentRound.final, TournamentRoundStatus.lost, "So close!", "X3")]
+	[InlineData(TournamentRound.final, TournamentRoundStatus.won, "Champion!", "X1000")]
+	public void EndOverlayOutcomes(TournamentRound round, TournamentRoundStatus status, string title, string reward)
+	{
+		Ended(round, status);
+		Assert.Equal(title, Text("Titulo"));
+		Assert.Equal(reward != "", Shown("Win"));
+		Assert.Equal(reward == "", Shown("NoWin"));
+		Assert.Equal(reward == "", Tournament.status == TournamentStatus.unregistered);
+		if (reward == "") return;
+		Assert.Equal(reward, GameObject.Find("OverlayFinalTorneo").GetComponent<OverlayFinalTorneo>().numPacks.text);
+		ExampleHost.Tap("CollectButton");
+		Assert.Contains("[PlayGames] tournament played", EngineHost.Logs);
+		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
+		EngineHost.Wait(1.5f);
+		Assert.False(Shown("Win") || Shown("Titulo"));
+		Assert.Equal(reward, Text("NumPacks"));
+		NoErrors();
+	}
+
+	[Fact]
+	public void ReviewAskedOnceAfterAWin()
+	{
+		Ended(TournamentRound.final, TournamentRoundStatus.lost);
+		ExampleHost.Tap("HomeButton");
+		EngineHost.Wait(1f);
+		Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("[RateMyApp]"));
+		foreach (string leave in new[] { "HomeButton", "PacksButton" }) {
+			Tournament.SignIn();
+			Tournament.round = TournamentRound.final;
+			Tournament.roundStatus = TournamentRoundStatus.won;
+			Open("Torneo");
+			ExampleHost.Tap(leave);
+			EngineHost.Wait(1f);
+		}
+		Assert.Single(EngineHost.Logs, "[RateMyApp] ask for review at gana_torneo");
+		Assert.Equal("Packs", SceneManager.GetActiveScene().name);
+		NoErrors();
+	}
+}
