@@ -45,7 +45,7 @@ public class BotAI {
 		return t != null && !t.isProtected && t.owner != card.GetOwner() && attack > defense(t);
 	}
 
-	// One per side that no later play can attack through: an edge, a token, or a value above 5 toward an empty cell.
+	// One per side safe from later plays: an edge, a token, or above 5 toward an empty cell.
 	protected virtual int CalculateDefensivePlayValue(Cell c, CardUI card) {
 		return Safe(board.getTopNeighbour(c), card.getTopAttack()) + Safe(board.getBottomNeighbour(c), card.getBottomAttack())
 			+ Safe(board.getLeftNeighbour(c), card.getLeftAttack()) + Safe(board.getRightNeighbour(c), card.getRightAttack());

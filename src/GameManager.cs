@@ -5,21 +5,17 @@ using UnityEngine.UI;
 // The match against the bot. turn: 1 the user's, -1 the rival's (the coin's valor).
 public class GameManager : MonoBehaviour {
 	public const float TURN_TIME = 20f;
-	public const float COIN_TIME = 3f;
 
 	public static GameManager instance;
 	public static int turn;
 
 	public RemotePlayer remotePlayer;
 	public UserPlayer userPlayer;
-	public bool gameStarted;
-	public bool gameEnded;
+	public bool gameStarted, gameEnded;
 	public MonedaData coin;
 	public SoundGameManager sound;
 	public GameObject finalScreen;
-	public Text resultText;
-	public Text scoreText;
-	public Text statsText;
+	public Text resultText, scoreText;
 	public Toggle shareToggle;
 	public GameObject tournamentScreen;
 
@@ -80,10 +76,10 @@ public class GameManager : MonoBehaviour {
 		sound.PlayFx("Girar", 0.5f);
 	}
 
-	// Each token prefab wears its side's team colours: the user's principal ones, the rival's secondary texts.
+	// Token prefabs in team colours: the user's principal, the rival's secondary texts.
 	protected void SetupColoresToken() {
-		board.tokenPrefab.GetComponent<PlayerToken>().SetTeamColors(userPlayer.GetTeamID(), true);
-		board.tokenEnemyPrefab.GetComponent<PlayerToken>().SetTeamColors(remotePlayer.GetTeamID(), false);
+		board.tokenPrefab.SetTeamColors(userPlayer.GetTeamID(), true);
+		board.tokenEnemyPrefab.SetTeamColors(remotePlayer.GetTeamID(), false);
 	}
 
 	protected void SetUserLocalData() {
@@ -120,8 +116,7 @@ public class GameManager : MonoBehaviour {
 		int mine = userPlayer.getScore(), rival = remotePlayer.getScore();
 		if (mine > rival) PlayerPrefs.SetInt("ganadas", PlayerPrefs.GetInt("ganadas") + 1);
 		resultText.text = I18NDictionary.Get(mine > rival ? "final_win" : mine < rival ? "final_lose" : "final_draw");
-		scoreText.text = mine + " - " + rival;
-		statsText.text = "x2: " + doubles + "  x3: " + triples;
+		scoreText.text = mine + " - " + rival + "  (x2: " + doubles + ", x3: " + triples + ")";
 		shareToggle.isOn = mine > rival;
 		blurCamera.enabled = true;
 		finalScreen.SetActive(true);
@@ -146,7 +141,7 @@ public class GameManager : MonoBehaviour {
 	}
 
 	IEnumerator StartAfterCoin() {
-		yield return new WaitForSeconds(COIN_TIME);
+		yield return new WaitForSeconds(3f);
 		headerManager.ActiveHeader();
 		InitializeMatch();
 	}

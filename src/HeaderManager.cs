@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The match header: both players' names, divisions in their colours, the bot's avatar and the scores.
+// Names, divisions in their colours, the bot's avatar, scores.
 public class HeaderManager : MonoBehaviour {
 	public GameObject header;
 	public Text userName, rivalName, userDivision, rivalDivision, userScore, rivalScore;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// Runs the shiny orb material's fill up and down, on a card's image (SetMaterial) or a token's renderer (LinkMaterial).
+// Runs the shiny orb material's fill, on a card's image or a token's renderer.
 public class OrbAnimator : MonoBehaviour {
 	public float speed = 2f;
 	Material material;

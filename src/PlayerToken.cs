@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// A played card on the board: its look comes from TokenTextureController; its Animator plays drop, flip, highlight, shield and wave.
+// A played card on the board, drawn by TokenTextureController; its Animator plays the effects.
 public class PlayerToken : MonoBehaviour {
 	static readonly string[] SIDES = { "top", "bottom", "left", "right" };
 	public const float SPEED = 8f;

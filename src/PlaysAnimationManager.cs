@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// A play that flips two or more tokens shows its combo (double, triple...) in the played card's rarity colour.
+// Two or more flips show a combo in the played card's rarity colour.
 public class PlaysAnimationManager : MonoBehaviour {
 	public GameObject[] combos;
 

@@ -2,9 +2,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-// The rival: here always the bot, which plays a card of its line-up (the catalogue) shortly after its turn begins.
+// The rival: the bot, playing from the catalogue shortly after its turn begins.
 public class RemotePlayer : Player {
-	public const float BOT_DELAY = 1.5f;
 	static readonly string[] BOT_NAMES = { "Marcus", "Leo", "Hugo", "Nico" };
 
 	public GameObject cardPrefab;
@@ -32,7 +31,7 @@ public class RemotePlayer : Player {
 	}
 
 	IEnumerator PlayAfterDelay() {
-		yield return new WaitForSeconds(BOT_DELAY);
+		yield return new WaitForSeconds(1.5f);
 		PlayCard();
 		preparing = false;
 	}

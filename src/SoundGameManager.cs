@@ -1,6 +1,6 @@
 using UnityEngine;
 
-// The match's sound effects, by clip name, while sound is on.
+// Sound effects by clip name, while sound is on.
 public class SoundGameManager : MonoBehaviour {
 	public AudioSource source;
 	public AudioClip[] clips;

@@ -132,6 +132,33 @@ public class MatchTests
 		Assert.Equal("Cell_0_1", cell.name);
 	}
 
+	[Theory]
+	[InlineData(false, TournamentRound.final)]
+	[InlineData(true, TournamentRound.semiFinals)]
+	[InlineData(true, TournamentRound.final)]
+	public void CourtAndTokenLook(bool tournament, TournamentRound round)
+	{
+		TestHost.Boot();
+		Tournament.round = round;
+		PhotonManager.tournamentMatch = tournament;
+		try { SceneManager.LoadScene("Game"); EngineHost.Step(); } finally { PhotonManager.tournamentMatch = false; }
+		GameManager gm = GameManager.instance;
+		FranchiseUtil.TeamConfiguration court = !tournament ? FranchiseUtil.GetTeamConfiguration((GameManager.turn == 1 ? (Player)gm.userPlayer : gm.remotePlayer).GetTeamID())
+			: round == TournamentRound.final ? FranchiseUtil.GetFinalPlayoffCourtColors() : FranchiseUtil.GetPlayoffCourtColors();
+		Assert.Equal(FranchiseUtil.GetColor(court.courtColor), gm.board.mainCourt.color);
+		Assert.Equal(court.overPaintAreaColor != null, gm.board.overPaintArea[0].gameObject.activeSelf);
+		ChangeBoard centre = Object.FindObjectOfType<ChangeBoard>();
+		Assert.Equal(tournament, centre.centro.sprite == centre.centroTorneo);
+		EngineHost.Wait(4);
+		Assert.True(gm.gameStarted);
+		PlayerToken token = Put(gm, 0, 0, gm.userPlayer, 3, 4, 5, 6);
+		Material[] m = token.GetComponent<Renderer>().materials;
+		Assert.Equal(FranchiseUtil.GetColorPrincipalTeam(gm.userPlayer.GetTeamID(), true), m[1].color);
+		Assert.Equal(RarityDontDestroy.instance.getColorRarezaToken(0, false), m[0].color);
+		Assert.Equal(new[] { "n_3", "n_4", "n_5", "n_6" }, m.Skip(4).Select(x => x.GetTexture("_MainTex").name));
+		NoErrors();
+	}
+
 	[Fact]
 	public void EmojiSentReceivedAndSilenced()
 	{

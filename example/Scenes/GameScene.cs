@@ -19,7 +19,7 @@ public static class GameScene
 		}
 	}
 
-	// A 3D token: its renderer's materials by the names TokenTextureController looks for ("Fondo Cara" third).
+	// Materials named as TokenTextureController looks for them, "Fondo Cara" third.
 	static GameObject Token(string name, float rotation)
 	{
 		GameObject go = Make.Obj(name);
@@ -55,7 +55,7 @@ public static class GameScene
 		Make.Obj("Intersitial", root).AddComponent<Intersitial>();
 	}
 
-	// The court (coloured by BoardManager), the turn border and the 4x3 cells "Cell_<row>_<column>", row 0 nearest the hand.
+	// Court, turn border and cells "Cell_<row>_<column>", row 0 nearest the hand.
 	public static void Board(BoardManager board, GameManager gm)
 	{
 		Transform b = board.transform;
@@ -229,7 +229,6 @@ public static class GameScene
 		gm.finalScreen = panel.gameObject;
 		gm.resultText = Make.Text("Result", f, "", 0, 300);
 		gm.scoreText = Make.Text("Score", f, "", 0, 200);
-		gm.statsText = Make.Text("Stats", f, "", 0, 120);
 		BtnComp comp = panel.gameObject.AddComponent<BtnComp>();
 		Image toggle = Make.Image("ShareToggle", f, 0, -80, 300, 80);
 		Make.Text("Label", toggle.transform, "Facebook");
