@@ -115,6 +115,7 @@ public class GameManager : MonoBehaviour {
 		yield return new WaitForSeconds(2f);
 		int mine = userPlayer.getScore(), rival = remotePlayer.getScore();
 		if (mine > rival) PlayerPrefs.SetInt("ganadas", PlayerPrefs.GetInt("ganadas") + 1);
+		if (PhotonManager.IsTournamentMatch()) { if (mine > rival) Tournament.WinMatch(); else if (mine < rival) Tournament.LoseMatch(); else Tournament.DrawMatch(); }
 		resultText.text = I18NDictionary.Get(mine > rival ? "final_win" : mine < rival ? "final_lose" : "final_draw");
 		scoreText.text = mine + " - " + rival + "  (x2: " + doubles + ", x3: " + triples + ")";
 		shareToggle.isOn = mine > rival;
@@ -122,10 +123,10 @@ public class GameManager : MonoBehaviour {
 		finalScreen.SetActive(true);
 	}
 
-	// Back to Home through Carga, readied first.
+	// Back to Home (Torneo after a tournament round) through Carga, readied first.
 	public virtual void RestartGame() {
 		CargaInterescena.instance.LanzaCorutina();
-		CargaInterescena.instance.cargaEscena("Home");
+		CargaInterescena.instance.cargaEscena(PhotonManager.IsTournamentMatch() ? "Torneo" : "Home");
 	}
 
 	public virtual bool IsTutorial() { return false; }

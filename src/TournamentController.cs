@@ -20,6 +20,7 @@ public class TournamentController : MonoBehaviour {
 	}
 
 	void Start() {
+		PhotonManager.tournamentMatch = false;
 		Show();
 	}
 
@@ -47,7 +48,9 @@ public class TournamentController : MonoBehaviour {
 		if (outcome == 0) Tournament.CollectReward();
 	}
 
+	// The round, played as a tournament match.
 	public void Jugar() {
+		PhotonManager.tournamentMatch = true;
 		OpenScene("Game");
 	}
 

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -80,6 +81,61 @@ public class TournamentTests
 		Assert.Equal(TournamentStatus.registered, Tournament.status);
 		Assert.Equal(1500, User.coins);
 		Assert.True(Shown("PlayButton"));
+		NoErrors();
+	}
+
+	// A round from Torneo's play button: the Game scene as a tournament match, ended with that score, back to Torneo.
+	static void PlayRound(int mine, int rival)
+	{
+		ExampleHost.Tap("PlayButton");
+		EngineHost.Wait(5f);
+		GameManager gm = GameManager.instance;
+		Assert.True(PhotonManager.IsTournamentMatch() && gm.gameStarted);
+		gm.userPlayer.scorePoint(mine);
+		gm.remotePlayer.scorePoint(rival);
+		gm.ShowFinalScreen();
+		EngineHost.Wait(3f);
+		ExampleHost.Tap("ContinueButton");
+		EngineHost.Wait(2f);
+		Assert.Equal("Torneo", SceneManager.GetActiveScene().name);
+		Assert.False(PhotonManager.IsTournamentMatch());
+	}
+
+	static bool Won(int reward) { return !GameObject.Find("Reward" + reward).transform.Find("Background").gameObject.activeSelf; }
+
+	[Fact]
+	public void TournamentWonRoundByRound()
+	{
+		TestHost.Boot();
+		Open("Torneo");
+		ExampleHost.Tap("CoinsButton");
+		PlayRound(3, 1);
+		Assert.Equal("Semi-final", Text("RoundText"));
+		Assert.True(Won(1) && !Won(2));
+		PlayRound(2, 2);
+		Assert.Equal("Semi-final", Text("RoundText"));
+		PlayRound(5, 0);
+		Assert.Equal("Final", Text("RoundText"));
+		PlayRound(4, 3);
+		Assert.True(Won(1) && Won(2) && Won(3));
+		Assert.Equal("Champion!", Text("Titulo"));
+		Assert.True(TournamentController.instance.torneoGanado);
+		NoErrors();
+	}
+
+	[Fact]
+	public void TournamentLostInTheFirstRound()
+	{
+		TestHost.Boot();
+		Open("Torneo");
+		ExampleHost.Tap("CoinsButton");
+		PlayRound(1, 3);
+		Assert.Equal("Knocked out!", Text("Titulo"));
+		Assert.Equal(3, Object.FindObjectsOfType<RewardUIController>().Count(r => r.tickLoser.activeSelf));
+		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
+		ExampleHost.Tap("HomeButton");
+		Open("Torneo");
+		Assert.True(Shown("PopupOverlay"));
 		NoErrors();
 	}
 
