@@ -19,7 +19,11 @@ public static class Program
 				continue;
 			}
 			Console.WriteLine("> " + line);
-			ExampleHost.Execute(line);
+			try {
+				ExampleHost.Execute(line);
+			} catch (ArgumentException e) {
+				Console.WriteLine(e.Message);
+			}
 			ExampleHost.Flush();
 		}
 	}

@@ -47,8 +47,7 @@ namespace UnityEngine
 
 		public static void SetTouch(Vector2 position, TouchPhase phase)
 		{
-			Vector2 d = touch.HasValue ? position - touch.Value.position : Vector2.zero;
-			touch = new Touch { position = position, phase = phase, deltaPosition = d };
+			touch = new Touch { position = position, phase = phase };
 		}
 		public static void ClearTouch() { touch = null; }
 
@@ -58,11 +57,8 @@ namespace UnityEngine
 		{
 			inFrame = true;
 			frame++;
-			Time.unscaledDeltaTime = dt;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += dt;
-			Time.frameCount = frame;
 			List<MonoBehaviour> list = behaviours.ToList();
 			foreach (MonoBehaviour mb in list)
 				if (!mb.started && mb.awoken && mb.isActiveAndEnabled && !mb.destroyed)
@@ -105,8 +101,8 @@ namespace UnityEngine
 			SceneManager.ResetAll();
 			PlayerPrefs.DeleteAll();
 			Logs.Clear();
-			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
-			Time.timeScale = 1; Time.frameCount = 0; frame = 0;
+			Time.time = Time.deltaTime = 0;
+			Time.timeScale = 1; frame = 0;
 			touch = null; buildingPrefab = buildingScene = 0; inFrame = false;
 			EventSystem.Drop();
 			Random.InitState(12345);
@@ -356,10 +352,6 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
-		public static float unscaledDeltaTime { get; internal set; }
-		public static float unscaledTime { get { return realtimeSinceStartup; } }
-		public static float realtimeSinceStartup { get; internal set; }
-		public static int frameCount { get; internal set; }
 		public static float timeScale { get; set; } = 1f;
 	}
 
@@ -367,9 +359,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
-		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
-		public int fingerId { get; set; }
 	}
 	public static class Input
 	{
@@ -383,7 +373,6 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get { return 720; } }
 		public static int height { get { return 1280; } }
 	}
 
@@ -392,7 +381,6 @@ namespace UnityEngine
 		public static void Log(object message) { EngineHost.Logs.Add(Str(message)); }
 		public static void LogWarning(object message) { EngineHost.Logs.Add("WARNING: " + Str(message)); }
 		public static void LogError(object message) { EngineHost.Logs.Add("ERROR: " + Str(message)); }
-		public static void LogException(Exception e) { EngineHost.LogException(e); }
 		static string Str(object m) { return m == null ? "Null" : m.ToString(); }
 	}
 
@@ -401,20 +389,8 @@ namespace UnityEngine
 		static Dictionary<string, object> values = new Dictionary<string, object>();
 		public static int GetInt(string key, int defaultValue = 0) { object v; return values.TryGetValue(key, out v) && v is int i ? i : defaultValue; }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static float GetFloat(string key, float defaultValue = 0f) { object v; return values.TryGetValue(key, out v) && v is float f ? f : defaultValue; }
-		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static bool HasKey(string key) { return values.ContainsKey(key); }
-		public static void DeleteKey(string key) { values.Remove(key); }
 		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
-	}
-
-	public static class Application
-	{
-		public static bool isPlaying { get { return true; } }
-		public static int targetFrameRate { get; set; } = -1;
-		public static void OpenURL(string url) { EngineHost.Logs.Add("Application.OpenURL: " + url); }
 	}
 }

@@ -9,18 +9,12 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
-		public static Vector2 up { get { return new Vector2(0, 1); } }
 		public float sqrMagnitude { get { return x * x + y * y; } }
 		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
-		public Vector2 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
-		public static float Distance(Vector2 a, Vector2 b) { return (a - b).magnitude; }
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
-		public static Vector2 operator -(Vector2 a) { return new Vector2(-a.x, -a.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator *(float d, Vector2 a) { return new Vector2(a.x * d, a.y * d); }
-		public static Vector2 operator /(Vector2 a, float d) { return new Vector2(a.x / d, a.y / d); }
 		public static bool operator ==(Vector2 a, Vector2 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator !=(Vector2 a, Vector2 b) { return !(a == b); }
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
@@ -34,20 +28,14 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
-		public static Vector3 up { get { return new Vector3(0, 1, 0); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
 		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
-		public Vector3 normalized { get { float m = magnitude; return m > 1e-5f ? this / m : zero; } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Vector3 v && x == v.x && y == v.y && z == v.z; }
@@ -71,7 +59,6 @@ namespace UnityEngine
 				(float)(cy * cx * sz - sy * sx * cz),
 				(float)(cy * cx * cz + sy * sx * sz));
 		}
-		public static Quaternion Euler(Vector3 e) { return Euler(e.x, e.y, e.z); }
 		public Vector3 eulerAngles
 		{
 			get
@@ -82,7 +69,6 @@ namespace UnityEngine
 				double ez = Math.Atan2(2 * (w * z + x * y), 1 - 2 * (x * x + z * z));
 				return new Vector3(Norm(ex), Norm(ey), Norm(ez));
 			}
-			set { this = Euler(value); }
 		}
 		static float Norm(double r) { float a = (float)(r * 180.0 / Math.PI) % 360f; if (a < 0) a += 360f; if (a > 359.9995f) a = 0; return (float)Math.Round(a, 3); }
 		public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
@@ -93,8 +79,6 @@ namespace UnityEngine
 			float m = (float)Math.Sqrt(q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w);
 			return m < 1e-6f ? identity : new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
 		}
-		public static bool operator ==(Quaternion a, Quaternion b) { return Math.Abs(a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w) > 0.999999f; }
-		public static bool operator !=(Quaternion a, Quaternion b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Quaternion q && q.x == x && q.y == y && q.z == z && q.w == w; }
 		public override int GetHashCode() { return x.GetHashCode() ^ y.GetHashCode() ^ z.GetHashCode() ^ w.GetHashCode(); }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "({0:F5}, {1:F5}, {2:F5}, {3:F5})", x, y, z, w); }
@@ -108,11 +92,8 @@ namespace UnityEngine
 		public static Color white { get { return new Color(1, 1, 1, 1); } }
 		public static Color black { get { return new Color(0, 0, 0, 1); } }
 		public static Color red { get { return new Color(1, 0, 0, 1); } }
-		public static Color green { get { return new Color(0, 1, 0, 1); } }
 		public static Color yellow { get { return new Color(1, 0.92156863f, 0.015686275f, 1); } }
 		public static Color gray { get { return new Color(0.5f, 0.5f, 0.5f, 1); } }
-		public static Color clear { get { return new Color(0, 0, 0, 0); } }
-		public static Color Lerp(Color x, Color y, float t) { t = Mathf.Clamp01(t); return new Color(x.r + (y.r - x.r) * t, x.g + (y.g - x.g) * t, x.b + (y.b - x.b) * t, x.a + (y.a - x.a) * t); }
 		public static Color operator *(Color c, float d) { return new Color(c.r * d, c.g * d, c.b * d, c.a * d); }
 		public static bool operator ==(Color x, Color y) { return Math.Abs(x.r - y.r) < 1e-5f && Math.Abs(x.g - y.g) < 1e-5f && Math.Abs(x.b - y.b) < 1e-5f && Math.Abs(x.a - y.a) < 1e-5f; }
 		public static bool operator !=(Color x, Color y) { return !(x == y); }
@@ -139,28 +120,16 @@ namespace UnityEngine
 	{
 		public float x, y, width, height;
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
-		public bool Contains(Vector2 p) { return p.x >= x && p.x < x + width && p.y >= y && p.y < y + height; }
 		public override string ToString() { return string.Format(CultureInfo.InvariantCulture, "(x:{0:F2}, y:{1:F2}, width:{2:F2}, height:{3:F2})", x, y, width, height); }
 	}
 
 	public static class Mathf
 	{
-		public const float PI = (float)Math.PI;
 		public static float Abs(float f) { return Math.Abs(f); }
-		public static int Abs(int i) { return Math.Abs(i); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
-		public static float Min(float a, float b) { return a < b ? a : b; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
-		public static float Max(float a, float b) { return a > b ? a : b; }
-		public static int Max(int a, int b) { return a > b ? a : b; }
-		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-		public static int RoundToInt(float f) { return (int)Math.Round(f, MidpointRounding.ToEven); }
-		public static int FloorToInt(float f) { return (int)Math.Floor(f); }
-		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
-		public static bool Approximately(float a, float b) { return Math.Abs(b - a) < Math.Max(1e-6f * Math.Max(Math.Abs(a), Math.Abs(b)), 1.1754944e-38f * 8f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 	}
 
@@ -169,7 +138,6 @@ namespace UnityEngine
 		static System.Random rng = new System.Random(12345);
 		public static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
 		public static float value { get { return (float)rng.NextDouble(); } }
 	}
 }

@@ -19,7 +19,6 @@ namespace UnityEngine
 			get { return this is Component c && (object)c.gameObject != null ? c.gameObject.name : _name; }
 			set { if (this is Component c && (object)c.gameObject != null) c.gameObject.name = value; else _name = value; }
 		}
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object o) { return o is Object ob ? this == ob : (o == null && destroyed); }
 		public override int GetHashCode() { return id; }
@@ -35,7 +34,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { EngineHost.Destroy(o, 0f); }
 		public static void Destroy(Object o, float t) { EngineHost.Destroy(o, t); }
-		public static void DestroyImmediate(Object o) { EngineHost.DestroyNow(o); }
 		public static void DontDestroyOnLoad(Object o)
 		{
 			GameObject g = o as GameObject ?? (o as Component)?.gameObject;
@@ -44,18 +42,10 @@ namespace UnityEngine
 		public static T FindObjectOfType<T>() where T : Object { return (T)FindObjectOfType(typeof(T)); }
 		public static Object FindObjectOfType(Type t) { return EngineHost.FindAll(t).FirstOrDefault(); }
 		public static T[] FindObjectsOfType<T>() where T : Object { return EngineHost.FindAll(typeof(T)).Cast<T>().ToArray(); }
-		public static Object[] FindObjectsOfType(Type t) { return EngineHost.FindAll(t).ToArray(); }
 
 		public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, false, null); }
 		public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, false, null); }
-		public static T Instantiate<T>(T original, Transform parent, bool worldPositionStays) where T : Object { return (T)Cloner.Clone(original, parent, worldPositionStays, null); }
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Cloner.Clone(original, null, true, Tuple.Create(position, rotation)); }
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, true, Tuple.Create(position, rotation)); }
-		public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false, null); }
-		public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, false, null); }
-		public static Object Instantiate(Object original, Transform parent, bool worldPositionStays) { return Cloner.Clone(original, parent, worldPositionStays, null); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, null, true, Tuple.Create(position, rotation)); }
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Cloner.Clone(original, parent, true, Tuple.Create(position, rotation)); }
 		internal virtual Object CloneAsset() { Object o = (Object)MemberwiseClone(); o.id = ++nextId; o.destroyed = false; o.name = name + "(Clone)"; return o; }
 	}
 
@@ -65,12 +55,9 @@ namespace UnityEngine
 		public GameObject gameObject { get { return go; } }
 		public Transform transform { get { return go?.transform; } }
 		public T GetComponent<T>() { return go.GetComponent<T>(); }
-		public Component GetComponent(Type t) { return go.GetComponent(t); }
 		public T[] GetComponents<T>() { return go.GetComponents<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return go.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return go.GetComponentInParent<T>(); }
-		public void SendMessage(string method, object value = null) { go.SendMessage(method, value); }
 	}
 
 	public class Behaviour : Component
@@ -88,18 +75,7 @@ namespace UnityEngine
 	{
 		internal bool awoken, started, sentEnable;
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartRoutine(this, routine); }
-		public Coroutine StartCoroutine(string method, object value = null)
-		{
-			MethodInfo m = EngineHost.FindMethod(GetType(), method, value == null ? 0 : 1) ?? EngineHost.FindMethod(GetType(), method, 1);
-			if (m == null) { Debug.LogError("Coroutine '" + method + "' couldn't be started!"); return null; }
-			return StartCoroutine((IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }));
-		}
-		public void StopCoroutine(Coroutine c) { if (c != null) c.done = true; }
-		public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in EngineHost.routines) if (c.routine == routine) c.done = true; }
-		public void StopAllCoroutines() { EngineHost.StopRoutines(this); }
 		public void Invoke(string method, float time) { EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = method, at = Time.time + time }); }
-		public void CancelInvoke() { EngineHost.invokes.RemoveAll(i => i.owner == (object)this); }
-		public void CancelInvoke(string method) { EngineHost.invokes.RemoveAll(i => i.owner == (object)this && i.method == method); }
 	}
 
 	public sealed class GameObject : Object
@@ -108,7 +84,6 @@ namespace UnityEngine
 		internal bool isAsset, dontDestroy, active = true;
 		RectTransform tr;
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
@@ -137,8 +112,7 @@ namespace UnityEngine
 		{
 			if (typeof(Transform).IsAssignableFrom(t)) return tr;
 			foreach (RequireComponent rc in t.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type req in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-					if (req != null && GetComponent(req) == null) AddComponent(req);
+				if (rc.m_Type0 != null && GetComponent(rc.m_Type0) == null) AddComponent(rc.m_Type0);
 			Component c = (Component)Activator.CreateInstance(t, true);
 			c.go = this;
 			components.Add(c);
@@ -200,7 +174,7 @@ namespace UnityEngine
 		Vector3 scale = Vector3.one;
 		internal Vector2 size;
 
-		public Transform parent { get { return parentT; } set { SetParent(value, true); } }
+		public Transform parent { get { return parentT; } }
 		public Transform root { get { Transform t = this; while ((object)t.parentT != null) t = t.parentT; return t; } }
 		public void SetParent(Transform p) { SetParent(p, true); }
 		public void SetParent(Transform p, bool worldPositionStays)
@@ -216,7 +190,6 @@ namespace UnityEngine
 			if (worldPositionStays) position = world;
 		}
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public Transform Find(string n)
 		{
 			Transform t = this;
@@ -228,10 +201,8 @@ namespace UnityEngine
 			return t;
 		}
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public int GetSiblingIndex() { return (object)parentT == null ? EngineHost.Roots().ToList().IndexOf(go) : parentT.children.IndexOf(this); }
 		public void SetSiblingIndex(int i) { if ((object)parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this); }
 		public void SetAsLastSibling() { if ((object)parentT != null) SetSiblingIndex(parentT.children.Count); }
-		public void SetAsFirstSibling() { SetSiblingIndex(0); }
 		internal IEnumerable<GameObject> Walk() { yield return go; foreach (Transform c in children.ToList()) foreach (GameObject g in c.Walk()) yield return g; }
 
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
@@ -242,8 +213,7 @@ namespace UnityEngine
 		}
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Quaternion rotation { get { return localRot; } set { localRot = value; } }
-		public Vector3 eulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return localRot.eulerAngles; } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
 	}
 
@@ -251,7 +221,6 @@ namespace UnityEngine
 	{
 		public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
 		public Vector2 sizeDelta { get { return size; } set { size = value; } }
-		public Rect rect { get { return new Rect(-size.x / 2, -size.y / 2, size.x, size.y); } }
 	}
 
 	public class YieldInstruction { }
@@ -263,14 +232,7 @@ namespace UnityEngine
 		public void Reset() { }
 	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public class WaitForSecondsRealtime : CustomYieldInstruction
-	{
-		float seconds, until = -1;
-		public WaitForSecondsRealtime(float time) { seconds = time; }
-		public override bool keepWaiting { get { if (until < 0) until = Time.realtimeSinceStartup + seconds; return Time.realtimeSinceStartup < until; } }
-	}
 	public sealed class WaitUntil : CustomYieldInstruction { Func<bool> f; public WaitUntil(Func<bool> predicate) { f = predicate; } public override bool keepWaiting { get { return !f(); } } }
-	public sealed class WaitWhile : CustomYieldInstruction { Func<bool> f; public WaitWhile(Func<bool> predicate) { f = predicate; } public override bool keepWaiting { get { return f(); } } }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
@@ -284,18 +246,13 @@ namespace UnityEngine
 	public class PropertyAttribute : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
-	public sealed class HeaderAttribute : PropertyAttribute { public readonly string header; public HeaderAttribute(string header) { this.header = header; } }
-	public sealed class TooltipAttribute : PropertyAttribute { public readonly string tooltip; public TooltipAttribute(string tooltip) { this.tooltip = tooltip; } }
-	public sealed class RangeAttribute : PropertyAttribute { public readonly float min, max; public RangeAttribute(float min, float max) { this.min = min; this.max = max; } }
-	public sealed class SpaceAttribute : PropertyAttribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-	public sealed class TextAreaAttribute : PropertyAttribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
+	public sealed class HeaderAttribute : PropertyAttribute { public HeaderAttribute(string header) { } }
+	public sealed class TooltipAttribute : PropertyAttribute { public TooltipAttribute(string tooltip) { } }
+	public sealed class RangeAttribute : PropertyAttribute { public RangeAttribute(float min, float max) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0, m_Type1, m_Type2;
+		public Type m_Type0;
 		public RequireComponent(Type t) { m_Type0 = t; }
-		public RequireComponent(Type t, Type t1) { m_Type0 = t; m_Type1 = t1; }
-		public RequireComponent(Type t, Type t1, Type t2) { m_Type0 = t; m_Type1 = t1; m_Type2 = t2; }
 	}
-	[AttributeUsage(AttributeTargets.Class)] public sealed class DisallowMultipleComponent : Attribute { }
 }

@@ -8,13 +8,10 @@ using UnityEngine.UI;
 namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
-	public delegate void UnityAction<T0>(T0 arg0);
-	public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
 
 	public abstract class UnityEventBase
 	{
 		internal List<Delegate> calls = new List<Delegate>();
-		public void RemoveAllListeners() { calls.Clear(); }
 		internal UnityEventBase CloneWith(Func<Delegate, Delegate> rebind)
 		{
 			UnityEventBase e = (UnityEventBase)Activator.CreateInstance(GetType(), true);
@@ -25,20 +22,7 @@ namespace UnityEngine.Events
 	public class UnityEvent : UnityEventBase
 	{
 		public void AddListener(UnityAction call) { calls.Add(call); }
-		public void RemoveListener(UnityAction call) { calls.Remove(call); }
 		public void Invoke() { foreach (UnityAction a in calls.ToList()) a(); }
-	}
-	public class UnityEvent<T0> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-		public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in calls.ToList()) a(arg0); }
-	}
-	public class UnityEvent<T0, T1> : UnityEventBase
-	{
-		public void AddListener(UnityAction<T0, T1> call) { calls.Add(call); }
-		public void RemoveListener(UnityAction<T0, T1> call) { calls.Remove(call); }
-		public void Invoke(T0 arg0, T1 arg1) { foreach (UnityAction<T0, T1> a in calls.ToList()) a(arg0, arg1); }
 	}
 }
 
@@ -59,16 +43,14 @@ namespace UnityEngine.UI
 	public class Image : MaskableGraphic
 	{
 		public Sprite sprite { get; set; }
-		public float fillAmount { get; set; } = 1f;
 	}
 	public class Text : MaskableGraphic
 	{
 		public string text { get; set; } = "";
-		public int fontSize { get; set; } = 14;
 	}
 	public class Selectable : MonoBehaviour
 	{
-		public bool interactable { get; set; } = true;
+		public bool interactable { get; } = true;
 	}
 	public class Button : Selectable
 	{
@@ -77,16 +59,14 @@ namespace UnityEngine.UI
 	}
 	public class Toggle : Selectable
 	{
-		public class ToggleEvent : UnityEvent<bool> { }
-		public ToggleEvent onValueChanged = new ToggleEvent();
 		bool on = true;
-		public bool isOn { get { return on; } set { if (on == value) return; on = value; onValueChanged.Invoke(value); } }
+		public bool isOn { get { return on; } set { on = value; } }
 	}
 }
 
 namespace UnityEngine.EventSystems
 {
-	public enum EventTriggerType { PointerEnter, PointerExit, PointerDown, PointerUp, PointerClick, Drag, Drop, Scroll, UpdateSelected, Select, Deselect, Move, InitializePotentialDrag, BeginDrag, EndDrag, Submit, Cancel }
+	public enum EventTriggerType { PointerDown, PointerUp, PointerClick, Drag, Drop, BeginDrag, EndDrag }
 
 	public class BaseEventData
 	{
@@ -96,8 +76,6 @@ namespace UnityEngine.EventSystems
 	{
 		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
 		public Vector2 position { get; set; }
-		public Vector2 delta { get; set; }
-		public int pointerId { get; set; }
 	}
 	public struct RaycastResult
 	{
@@ -128,7 +106,6 @@ namespace UnityEngine.EventSystems
 				}
 				return cur;
 			}
-			set { cur = value; }
 		}
 		internal static void Drop() { cur = null; }
 
@@ -137,7 +114,6 @@ namespace UnityEngine.EventSystems
 		Vector2 startPos, lastPos;
 
 		public GameObject currentSelectedGameObject { get { return selected ? selected : null; } }
-		public void SetSelectedGameObject(GameObject g) { selected = g; }
 
 		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
 		{

@@ -5,12 +5,12 @@ using UnityEngine;
 
 public static class AppsFlyer
 {
-	public static string appsFlyerKey, appID, currencyCode, customerUserID;
+	public static string appsFlyerKey, appID;
 
 	public static void setAppsFlyerKey(string key) { appsFlyerKey = key; Debug.Log("[AppsFlyer] setAppsFlyerKey " + key); }
 	public static void setAppID(string id) { appID = id; Debug.Log("[AppsFlyer] setAppID " + id); }
-	public static void setCurrencyCode(string code) { currencyCode = code; Debug.Log("[AppsFlyer] setCurrencyCode " + code); }
-	public static void setCustomerUserID(string id) { customerUserID = id; Debug.Log("[AppsFlyer] setCustomerUserID " + id); }
+	public static void setCurrencyCode(string code) { Debug.Log("[AppsFlyer] setCurrencyCode " + code); }
+	public static void setCustomerUserID(string id) { Debug.Log("[AppsFlyer] setCustomerUserID " + id); }
 	public static void trackAppLaunch() { Debug.Log("[AppsFlyer] trackAppLaunch"); }
 	public static void trackEvent(string eventName, string eventValue) { Debug.Log("[AppsFlyer] trackEvent " + eventName + " " + eventValue); }
 

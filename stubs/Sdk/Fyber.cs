@@ -4,13 +4,13 @@ using UnityEngine;
 
 namespace FyberPlugin
 {
-	public enum AdFormat { REWARDED_VIDEO, INTERSTITIAL }
+	public enum AdFormat { REWARDED_VIDEO }
 
 	public class Ad
 	{
 		public AdFormat AdFormat { get; private set; }
 		public Ad(AdFormat format) { AdFormat = format; }
-		public void Start() { Debug.Log("[Fyber] showing " + (AdFormat == AdFormat.REWARDED_VIDEO ? "rewarded video" : "interstitial")); }
+		public void Start() { Debug.Log("[Fyber] showing rewarded video"); }
 	}
 
 	public static class FyberCallback

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace GoogleMobileAds.Api
 {
-	public enum AdPosition { Top, Bottom }
+	public enum AdPosition { Bottom }
 
 	public class AdRequest
 	{
@@ -22,7 +22,6 @@ namespace GoogleMobileAds.Api
 	public class BannerView
 	{
 		public readonly string unitId;
-		public bool visible; // the plugin shows a banner once loaded
 
 		public BannerView(string unitId, AdSize size, AdPosition position)
 		{
@@ -30,10 +29,10 @@ namespace GoogleMobileAds.Api
 			Debug.Log("[GoogleMobileAds] new BannerView " + unitId + " " + size + " " + position);
 		}
 
-		public void LoadAd(AdRequest request) { visible = true; Debug.Log("[GoogleMobileAds] banner LoadAd " + unitId); }
-		public void Show() { visible = true; Debug.Log("[GoogleMobileAds] banner Show " + unitId); }
-		public void Hide() { visible = false; Debug.Log("[GoogleMobileAds] banner Hide " + unitId); }
-		public void Destroy() { visible = false; Debug.Log("[GoogleMobileAds] banner Destroy " + unitId); }
+		public void LoadAd(AdRequest request) { Debug.Log("[GoogleMobileAds] banner LoadAd " + unitId); }
+		public void Show() { Debug.Log("[GoogleMobileAds] banner Show " + unitId); }
+		public void Hide() { Debug.Log("[GoogleMobileAds] banner Hide " + unitId); }
+		public void Destroy() { Debug.Log("[GoogleMobileAds] banner Destroy " + unitId); }
 	}
 
 	public class InterstitialAd
