@@ -96,9 +96,8 @@ public class GameManager : MonoBehaviour {
 		board.PlayPendingCards();
 	}
 
-	// Against the bot the play goes nowhere; an online rival gets it through Photon.
+	// Every rival is the bot: the play goes nowhere.
 	public virtual void PlayCard(CardUI card, Cell cell) {
-		if (!remotePlayer.IsBot()) NetworkManager.instance.SendPlayEv(card, cell);
 	}
 
 	public virtual void PlayPlayAnimations(int flips, int rarity) {

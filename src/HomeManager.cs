@@ -1,20 +1,17 @@
+using System.Collections;
 using UnityEngine;
-using UnityEngine.UI;
 
 // The Home scene: its buttons open the other scenes through Carga and the settings panel.
 public class HomeManager : MonoBehaviour {
 	public GameObject settingsPanel;
 	public AccountManager account;
-	public TeamLogoAdapter teamLogo;
-	public Image division;
-	public Text divisionText;
 
-	void Start () {
+	IEnumerator Start () {
 		// Home was reached through Carga: ready it again for the next load.
 		CargaInterescena.instance.LanzaCorutina ();
-		teamLogo.Setup (User.GetFranchiseID ());
-		division.color = DivisionManager.instance.GetColor (User.league);
-		divisionText.text = User.league.ToString ();
+		// The scene's Banner has requested its ad in its own Start.
+		yield return null;
+		Banner.instance.MostrarBanner ();
 	}
 
 	public void OpenScene (string escena) {

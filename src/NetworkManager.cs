@@ -4,7 +4,6 @@ using UnityEngine;
 // The match's messages to and from the rival's phone through Photon.
 public class NetworkManager : MonoBehaviour {
 	public const byte EMOJI_EVENT = 1;
-	public const byte PLAY_EVENT = 2;
 	public static NetworkManager instance;
 
 	void Awake() {
@@ -18,10 +17,6 @@ public class NetworkManager : MonoBehaviour {
 
 	public void SendMessageEv(EmojiMenuController.Emojis emoji) {
 		PhotonNetwork.RaiseEvent(EMOJI_EVENT, emoji.ToString());
-	}
-
-	public void SendPlayEv(CardUI card, Cell cell) {
-		PhotonNetwork.RaiseEvent(PLAY_EVENT, card.getCardData().Id + "," + cell.row + "," + cell.column);
 	}
 
 	void OnEvent(byte code, object content) {

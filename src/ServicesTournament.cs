@@ -17,7 +17,7 @@ public class ServicesTournament {
 		User.coins = response["coins"].AsInt;
 		User.FreeTournament = response["free_tournament"].AsInt == 1;
 		Tournament.SignIn();
-		if (PopupOverlay.instance) PopupOverlay.instance.CerrarOverlay();
-		if (TournamentController.instance) TournamentController.instance.Show();
+		PopupOverlay.instance.CerrarOverlay();
+		TournamentController.instance.Show();
 	}
 }

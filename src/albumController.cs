@@ -20,8 +20,7 @@ public class albumController : MonoBehaviour {
 	private float swipeStartX;
 
 	void Start() {
-		if (CargaInterescena.instance != null)
-			CargaInterescena.instance.LanzaCorutina();
+		CargaInterescena.instance.LanzaCorutina();
 		int i = 0;
 		foreach (CardData cd in CardRepository.cards.Values) {
 			int n = i++ % (columns * rows);
@@ -64,7 +63,7 @@ public class albumController : MonoBehaviour {
 
 	public void AddCardLineUp(CardUI card) {
 		CardData cd = card.getCardData();
-		if (lineUp == null || cd.counter <= 0 || User.lineUpCards.Count >= 16 || User.lineUpCards.ContainsKey(cd.Id))
+		if (cd.counter <= 0 || User.lineUpCards.Count >= 16 || User.lineUpCards.ContainsKey(cd.Id))
 			return;
 		User.lineUpCards.Add(cd.Id, cd);
 		ShowInLineUp(cd);
@@ -74,7 +73,6 @@ public class albumController : MonoBehaviour {
 		int n = lineUp.childCount;
 		CardUI c = NewCard(lineUp, "LineUp_" + n, new Vector2((n % 8 - 3.5f) * lineUpCell.x, (n < 8 ? 0.5f : -0.5f) * lineUpCell.y));
 		c.transform.localScale = Vector3.one * lineUpScale;
-		((RectTransform)c.transform).sizeDelta = ((RectTransform)c.transform).sizeDelta * lineUpScale;
 		c.Init(cd, true, true);
 	}
 }

@@ -62,7 +62,11 @@ public class HomeTests
 		Assert.True(a.ShouldResetHome());
 		Tap("CloseSettingsButton");
 		EngineHost.Wait(1);
-		Assert.Equal("Jugar", Find<Text>("Label").text);
+		Tap("TournamentButton");
+		EngineHost.Wait(1);
+		Assert.Equal("1000 monedas", Find<Text>("Recompensa1").text);
+		Tap("ClosePopupButton", "BackButton");
+		EngineHost.Wait(2);
 		// Home built again; the same language keeps it.
 		Tap("SettingsButton", "LanguageButton", "Spanish");
 		Assert.False(GameObject.FindObjectOfType<AccountManager>().ShouldResetHome());
@@ -73,23 +77,30 @@ public class HomeTests
 	{
 		TestHost.Boot();
 		DivisionManager d = DivisionManager.instance;
-		Assert.Equal(new[] { d.rangeDivision[0].color, d.rangeDivision[1].color, new Color(), d.rangeDivision[2].color },
-			new[] { d.GetColor(11), d.GetColor(10), d.GetColor(25), Find<Image>("DivisionBadge").color });
+		Assert.Equal(new[] { d.rangeDivision[0].color, d.rangeDivision[1].color, new Color() },
+			new[] { d.GetColor(11), d.GetColor(10), d.GetColor(25) });
 		Assert.True(d.IsMaxRange(0) && d.IsMaxDivision(0) && d.IsDivisionConPopup(5));
 		Assert.False(d.IsMaxRange(1) || d.IsMaxDivision(1) || d.IsDivisionConPopup(4));
-		TeamLogoAdapter adapter = Find<TeamLogoAdapter>("TeamLogo");
+		// The tournament's end shows the player's team logo.
+		Tournament.SignIn();
+		Tournament.round = TournamentRound.final;
+		Tournament.roundStatus = TournamentRoundStatus.won;
+		CargaInterescena.instance.cargaEscena("Torneo");
+		EngineHost.Wait(1);
+		TeamLogoAdapter adapter = Find<TeamLogoAdapter>("Logo");
 		Image logo = adapter.teamLogo;
+		Func<string> shown = () => logo.sprite?.name + " " + logo.rectTransform.anchoredPosition.y + " " + logo.rectTransform.sizeDelta.x + ExampleHost.ColorName(logo.color);
+		Assert.Equal("Escudo_BRX 300 400#FFFFFF", shown());
 		Action<int, Color?, string> shows = (team, color, want) => {
 			adapter.Setup(team, color);
-			Assert.Equal(want, logo.sprite?.name + " " + logo.rectTransform.anchoredPosition.y + " " + logo.rectTransform.sizeDelta.x + ExampleHost.ColorName(logo.color));
+			Assert.Equal(want, shown());
 		};
-		string brx = "Escudo_BRX 420 240#FFFFFF";
-		shows(2, Color.red, "Escudo_BOR 420 240#FF0000");
-		shows(0, null, brx);
+		string brx = "Escudo_BRX 300 400#FFFFFF";
+		shows(2, Color.red, "Escudo_BOR 300 400#FF0000");
 		shows(99, null, brx);
 		// No width: placed, keeps size and colour.
 		adapter.teamLogos[1] = new TeamLogoAdapter.TeamSelectorConfirmacionLogoPosition { posY = 10 };
-		shows(2, Color.red, "Escudo_BOR 10 240#FFFFFF");
+		shows(2, Color.red, "Escudo_BOR 10 400#FFFFFF");
 	}
 
 	[Theory]

@@ -74,14 +74,24 @@ public class TournamentTests
 		ExampleHost.Tap("MoneyButton");
 		Assert.Contains("[Billing] buy tournament_entry for 0,99 €: not paid", EngineHost.Logs);
 		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
+		Payments unpaid = Payments.instance;
 		try {
-			Payments.paid = true;
+			Payments.instance = new PayingBilling();
 			ExampleHost.Tap("MoneyButton");
-		} finally { Payments.paid = false; }
+		} finally { Payments.instance = unpaid; }
 		Assert.Equal(TournamentStatus.registered, Tournament.status);
 		Assert.Equal(1500, User.coins);
 		Assert.True(Shown("PlayButton"));
 		NoErrors();
+	}
+
+	// Billing that pays: only this test buys with it.
+	class PayingBilling : Payments
+	{
+		public override void BuyProduct(PRINOTRAProduct product, System.Action<PRINOTRAProduct, SimpleJSON.JSONNode> callback)
+		{
+			callback(product, SimpleJSON.JSON.Parse("{}"));
+		}
 	}
 
 	// A round from Torneo's play button: the Game scene as a tournament match, ended with that score, back to Torneo.

@@ -136,18 +136,14 @@ public static class GameScene
 		return header;
 	}
 
-	// Its Animator's entry state plays each time it turns on (the clip ends calling DisableMe).
-	public class EntryState : MonoBehaviour
-	{
-		void OnEnable() { GetComponent<Animator>().Play("Show"); }
-	}
-
 	static GameObject Bubble(string name, Transform parent, float x)
 	{
 		GameObject go = Make.Image(name, parent, x, 440, 200, 80).gameObject;
 		go.AddComponent<DisableSelf>();
-		go.AddComponent<Animator>().RegisterEvent("Show", "DisableMe", 2.5f);
-		go.AddComponent<EntryState>();
+		// Its Animator enters "Show" each time it turns on; the clip ends calling DisableMe.
+		Animator animator = go.AddComponent<Animator>();
+		animator.RegisterEvent("Show", "DisableMe", 2.5f);
+		animator.entryState = "Show";
 		go.SetActive(false);
 		return go;
 	}
@@ -237,7 +233,7 @@ public static class GameScene
 		Make.Button("ContinueButton", f, 0, -300, 300, 100, comp.Continuar);
 		panel.gameObject.SetActive(false);
 		GameObject unlocked = gm.tournamentScreen = Make.Image("TournamentUnlocked", root, 0, 0, 720, 1280).gameObject;
-		Make.Text("Text", unlocked.transform, I18NDictionary.Get("torneo_desbloqueado"), 0, 200);
+		Make.Text("Text", unlocked.transform, "Tournaments unlocked!", 0, 200);
 		Make.Button("TournamentOkButton", unlocked.transform, 0, -300, 300, 100, unlocked.AddComponent<FinalScreenCongratulations>().GoHome);
 		unlocked.SetActive(false);
 	}

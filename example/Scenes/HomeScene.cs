@@ -24,24 +24,17 @@ public static class HomeScene
 	{
 		Transform root = Make.Obj("Home", null, 360, 640).transform;
 		HomeManager home = root.gameObject.AddComponent<HomeManager>();
-		Image logo = Make.Image("TeamLogo", root);
-		home.teamLogo = logo.gameObject.AddComponent<TeamLogoAdapter>();
-		home.teamLogo.teamLogo = logo;
-		var at = new TeamLogoAdapter.TeamSelectorConfirmacionLogoPosition { posY = 420, width = 240 };
-		home.teamLogo.teamLogos = new List<TeamLogoAdapter.TeamSelectorConfirmacionLogoPosition> { at, at };
-		home.division = Make.Image("DivisionBadge", root, -290, 570, 100, 100);
-		home.divisionText = Make.Text("DivisionText", home.division.transform);
 
-		string[,] buttons = { { "PlayButton", "Game" }, { "SelectionButton", "Selection" }, { "CollectionButton", "Collection" }, { "TournamentButton", "Torneo" }, { "OfferButton", "Offer" } };
+		string[,] buttons = { { "PlayButton", "Game", "Play" }, { "SelectionButton", "Selection", "Line-up" }, { "CollectionButton", "Collection", "Collection" }, { "TournamentButton", "Torneo", "Tournament" }, { "OfferButton", "Offer", "Offers" } };
 		for (int i = 0; i < buttons.GetLength(0); i++) {
 			string scene = buttons[i, 1];
 			Button b = Make.Button(buttons[i, 0], root, 0, 180 - i * 130, 420, 110, () => home.OpenScene(scene));
-			Tinted("Label", b.transform, I18NDictionary.Get("home_" + scene.ToLower()));
+			Tinted("Label", b.transform, buttons[i, 2]);
 		}
 		Make.Button("SettingsButton", root, 290, 570, 100, 100, home.OpenSettings);
 		// Below y -460 is left for the ads' banner.
-		// Ads: the banner shown once started, the interstitial after two wins.
-		Make.Obj("Banner").AddComponent<Banner>().Invoke("MostrarBanner", 0);
+		// Ads: the banner, the interstitial after two wins.
+		Make.Obj("Banner").AddComponent<Banner>();
 		Make.Obj("Intersitial").AddComponent<Intersitial>();
 
 		GameObject panel = Make.Image("SettingsPanel", root, 0, 0, 720, 1280).gameObject;

@@ -153,7 +153,11 @@ namespace UnityEngine
 		internal static void RefreshTree(GameObject root)
 		{
 			foreach (GameObject g in root.transform.Walk().ToList())
-				foreach (Component c in g.components.ToList()) if (c is MonoBehaviour mb) Refresh(mb);
+				foreach (Component c in g.components.ToList())
+				{
+					if (c is MonoBehaviour mb) Refresh(mb);
+					else if (c is Animator a && buildingScene == 0) a.Refresh();
+				}
 		}
 		internal static void ChangeTree(GameObject root, Action change) { change(); RefreshTree(root); }
 

@@ -124,6 +124,7 @@ namespace UnityEngine.EventSystems
 		internal static bool Hits(RectTransform rt, Vector2 p)
 		{
 			Vector2 s = rt.sizeDelta;
+			for (Transform t = rt; (object)t != null; t = t.parentT) s = new Vector2(s.x * t.localScale.x, s.y * t.localScale.y);
 			Vector3 c = rt.position;
 			return s.x > 0 && s.y > 0 && Math.Abs(p.x - c.x) <= s.x / 2 && Math.Abs(p.y - c.y) <= s.y / 2;
 		}

@@ -3,16 +3,14 @@ using System;
 using SimpleJSON;
 using UnityEngine;
 
-// Billing (in-app purchases): always unpaid, a purchase never calls back. Only a test sets paid (not cleared by Reset).
+// Billing (in-app purchases): always unpaid, a purchase never calls back.
 public class Payments {
 	public static Payments instance = new Payments();
-	public static bool paid;
 
 	public PRINOTRAProduct GetTournamentPaymentBundle() { return new PRINOTRAProduct { id = "tournament_entry", price = "0,99 €" }; }
 
-	public void BuyProduct(PRINOTRAProduct product, Action<PRINOTRAProduct, JSONNode> callback) {
-		Debug.Log("[Billing] buy " + product.id + " for " + product.price + (paid ? ": paid" : ": not paid"));
-		if (paid) callback(product, JSON.Parse("{\"product\":\"" + product.id + "\"}"));
+	public virtual void BuyProduct(PRINOTRAProduct product, Action<PRINOTRAProduct, JSONNode> callback) {
+		Debug.Log("[Billing] buy " + product.id + " for " + product.price + ": not paid");
 	}
 }
 
