@@ -12,7 +12,7 @@ namespace UnityEngine
 	public static class EngineHost
 	{
 		public static List<string> Logs = new List<string>();
-		public static string ResourcesRoot = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
+		internal static string ResourcesRoot = System.IO.Path.Combine(AppContext.BaseDirectory, "Resources");
 
 		internal static List<GameObject> objects = new List<GameObject>();
 		internal static List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
@@ -69,7 +69,6 @@ namespace UnityEngine
 				}
 			EventSystem.current.Process();
 			foreach (MonoBehaviour mb in list) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Send(mb, "Update");
-			foreach (MonoBehaviour mb in list) if (mb.started && mb.isActiveAndEnabled && !mb.destroyed) Send(mb, "LateUpdate");
 			foreach (Coroutine c in routines.ToList())
 				if (!c.done && c.frame < frame && Ready(c)) Advance(c);
 			foreach (Invocation i in invokes.ToList())
@@ -359,7 +358,7 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1f;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 	public struct Touch
 	{
 		public Vector2 position { get; set; }
@@ -384,7 +383,7 @@ namespace UnityEngine
 	{
 		public static void Log(object message) { EngineHost.Logs.Add(Str(message)); }
 		public static void LogWarning(object message) { EngineHost.Logs.Add("WARNING: " + Str(message)); }
-		public static void LogError(object message) { EngineHost.Logs.Add("ERROR: " + Str(message)); }
+		internal static void LogError(object message) { EngineHost.Logs.Add("ERROR: " + Str(message)); }
 		static string Str(object m) { return m == null ? "Null" : m.ToString(); }
 	}
 
@@ -395,6 +394,6 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) { values[key] = value; }
 		public static string GetString(string key, string defaultValue = "") { object v; return values.TryGetValue(key, out v) && v is string s ? s : defaultValue; }
 		public static void SetString(string key, string value) { values[key] = value; }
-		public static void DeleteAll() { values.Clear(); }
+		internal static void DeleteAll() { values.Clear(); }
 	}
 }

@@ -10,7 +10,7 @@ namespace UnityEngine
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static Vector2 zero { get { return new Vector2(0, 0); } }
 		public float sqrMagnitude { get { return x * x + y * y; } }
-		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+		internal float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 		public static Vector2 Lerp(Vector2 a, Vector2 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector2 operator +(Vector2 a, Vector2 b) { return new Vector2(a.x + b.x, a.y + b.y); }
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
@@ -30,7 +30,7 @@ namespace UnityEngine
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
 		public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-		public float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
+		internal float magnitude { get { return (float)Math.Sqrt(sqrMagnitude); } }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01(t); return a + (b - a) * t; }
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -47,7 +47,7 @@ namespace UnityEngine
 	{
 		public float x, y, z, w;
 		public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
-		public static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
+		internal static Quaternion identity { get { return new Quaternion(0, 0, 0, 1); } }
 		public static Quaternion Euler(float ex, float ey, float ez)
 		{
 			// Unity order: Z, then X, then Y (q = qy * qx * qz)
@@ -127,8 +127,8 @@ namespace UnityEngine
 	{
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
-		public static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
-		public static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
+		internal static int Clamp(int v, int min, int max) { return v < min ? min : v > max ? max : v; }
+		internal static float Clamp01(float v) { return v < 0 ? 0 : v > 1 ? 1 : v; }
 		public static int Min(int a, int b) { return a < b ? a : b; }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 	}
@@ -136,7 +136,7 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random(12345);
-		public static void InitState(int seed) { rng = new System.Random(seed); }
+		internal static void InitState(int seed) { rng = new System.Random(seed); }
 		public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
 		public static float value { get { return (float)rng.NextDouble(); } }
 	}

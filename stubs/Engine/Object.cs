@@ -68,7 +68,7 @@ namespace UnityEngine
 			get { return enabledSelf; }
 			set { if (enabledSelf == value) return; enabledSelf = value; if (this is MonoBehaviour mb) EngineHost.Refresh(mb); }
 		}
-		public bool isActiveAndEnabled { get { return enabledSelf && (object)go != null && go.activeInHierarchy; } }
+		internal bool isActiveAndEnabled { get { return enabledSelf && (object)go != null && go.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -98,7 +98,7 @@ namespace UnityEngine
 		public Transform transform { get { return tr; } }
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
-		public bool activeInHierarchy { get { return active && !destroyed && ((object)tr.parentT == null || tr.parentT.go.activeInHierarchy); } }
+		internal bool activeInHierarchy { get { return active && !destroyed && ((object)tr.parentT == null || tr.parentT.go.activeInHierarchy); } }
 
 		public void SetActive(bool value)
 		{
@@ -124,7 +124,7 @@ namespace UnityEngine
 		public Component GetComponent(Type type) { foreach (Component c in components) if (type.IsInstanceOfType(c) && !c.destroyed) return c; return null; }
 		public T[] GetComponents<T>() { return components.Where(c => !c.destroyed).OfType<T>().ToArray(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
+		internal T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			List<T> list = new List<T>();
 			foreach (GameObject g in tr.Walk())
@@ -136,7 +136,7 @@ namespace UnityEngine
 			for (Transform t = tr; (object)t != null; t = t.parentT) { T c = t.go.GetComponent<T>(); if (c != null) return c; }
 			return default(T);
 		}
-		public void SendMessage(string method, object value = null)
+		internal void SendMessage(string method, object value = null)
 		{
 			bool found = false;
 			foreach (Component c in components.ToArray())
@@ -201,7 +201,7 @@ namespace UnityEngine
 			return t;
 		}
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
-		public void SetSiblingIndex(int i) { if ((object)parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this); }
+		internal void SetSiblingIndex(int i) { if ((object)parentT == null) return; parentT.children.Remove(this); parentT.children.Insert(Mathf.Clamp(i, 0, parentT.children.Count), this); }
 		public void SetAsLastSibling() { if ((object)parentT != null) SetSiblingIndex(parentT.children.Count); }
 		internal IEnumerable<GameObject> Walk() { yield return go; foreach (Transform c in children.ToList()) foreach (GameObject g in c.Walk()) yield return g; }
 
@@ -211,7 +211,7 @@ namespace UnityEngine
 			get { return (object)parentT == null ? localPos : parentT.position + localPos; }
 			set { localPos = (object)parentT == null ? value : value - parentT.position; }
 		}
-		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
+		internal Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Quaternion rotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 eulerAngles { get { return localRot.eulerAngles; } }
 		public Vector3 localScale { get { return scale; } set { scale = value; } }
@@ -226,13 +226,13 @@ namespace UnityEngine
 	public class YieldInstruction { }
 	public abstract class CustomYieldInstruction : IEnumerator
 	{
-		public abstract bool keepWaiting { get; }
+		internal abstract bool keepWaiting { get; }
 		public object Current { get { return null; } }
 		public bool MoveNext() { return keepWaiting; }
 		public void Reset() { }
 	}
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds(float seconds) { this.seconds = seconds; } }
-	public sealed class WaitUntil : CustomYieldInstruction { Func<bool> f; public WaitUntil(Func<bool> predicate) { f = predicate; } public override bool keepWaiting { get { return !f(); } } }
+	public sealed class WaitUntil : CustomYieldInstruction { Func<bool> f; public WaitUntil(Func<bool> predicate) { f = predicate; } internal override bool keepWaiting { get { return !f(); } } }
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
@@ -252,7 +252,7 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true, Inherited = true)]
 	public sealed class RequireComponent : Attribute
 	{
-		public Type m_Type0;
+		internal Type m_Type0;
 		public RequireComponent(Type t) { m_Type0 = t; }
 	}
 }

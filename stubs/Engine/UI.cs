@@ -26,10 +26,6 @@ namespace UnityEngine.Events
 	}
 }
 
-namespace UnityEngine
-{
-}
-
 namespace UnityEngine.UI
 {
 	public class Graphic : MonoBehaviour
@@ -39,18 +35,16 @@ namespace UnityEngine.UI
 		public Material material { get; set; }
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
 	}
-	public class MaskableGraphic : Graphic { }
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
 		public Sprite sprite { get; set; }
 	}
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text { get; set; } = "";
 	}
 	public class Selectable : MonoBehaviour
 	{
-		public bool interactable { get; } = true;
 	}
 	public class Button : Selectable
 	{
@@ -66,15 +60,11 @@ namespace UnityEngine.UI
 
 namespace UnityEngine.EventSystems
 {
-	public enum EventTriggerType { PointerDown, PointerUp, PointerClick, Drag, Drop, BeginDrag, EndDrag }
+	public enum EventTriggerType { PointerDown, PointerUp, PointerClick, BeginDrag }
 
-	public class BaseEventData
+	public class PointerEventData
 	{
-		public BaseEventData(EventSystem eventSystem) { }
-	}
-	public class PointerEventData : BaseEventData
-	{
-		public PointerEventData(EventSystem eventSystem) : base(eventSystem) { }
+		public PointerEventData(EventSystem eventSystem) { }
 		public Vector2 position { get; set; }
 	}
 	public struct RaycastResult
@@ -82,17 +72,15 @@ namespace UnityEngine.EventSystems
 		public GameObject gameObject { get; set; }
 	}
 
-	public class UIBehaviour : MonoBehaviour { }
-
 	public class EventTrigger : MonoBehaviour
 	{
-		public class Entry { public EventTriggerType eventID; public UnityAction callback; }
-		public List<Entry> entries = new List<Entry>();
+		internal class Entry { public EventTriggerType eventID; public UnityAction callback; }
+		internal List<Entry> entries = new List<Entry>();
 		public void AddListener(EventTriggerType type, UnityAction action) { entries.Add(new Entry { eventID = type, callback = action }); }
 		internal bool Handles(EventTriggerType t) { return entries.Any(e => e.eventID == t); }
 	}
 
-	public class EventSystem : UIBehaviour
+	public class EventSystem : MonoBehaviour
 	{
 		static EventSystem cur;
 		public static EventSystem current
@@ -109,9 +97,9 @@ namespace UnityEngine.EventSystems
 		}
 		internal static void Drop() { cur = null; }
 
-		GameObject selected, pressHit, pressTarget, dragTarget;
+		GameObject selected, pressHit, pressTarget;
 		bool pressing, dragging;
-		Vector2 startPos, lastPos;
+		Vector2 startPos;
 
 		public GameObject currentSelectedGameObject { get { return selected ? selected : null; } }
 
@@ -152,7 +140,7 @@ namespace UnityEngine.EventSystems
 		}
 		static bool Drags(GameObject g)
 		{
-			return g.GetComponents<EventTrigger>().Any(e => e.isActiveAndEnabled && (e.Handles(EventTriggerType.BeginDrag) || e.Handles(EventTriggerType.Drag) || e.Handles(EventTriggerType.EndDrag)));
+			return g.GetComponents<EventTrigger>().Any(e => e.isActiveAndEnabled && e.Handles(EventTriggerType.BeginDrag));
 		}
 		static void Send(GameObject g, EventTriggerType type)
 		{
@@ -171,7 +159,7 @@ namespace UnityEngine.EventSystems
 			if (t.phase == TouchPhase.Began)
 			{
 				pressing = true; dragging = false;
-				startPos = lastPos = p;
+				startPos = p;
 				pressHit = Hits(p).FirstOrDefault();
 				pressTarget = Chain(pressHit).FirstOrDefault(Pressable);
 				selected = (object)pressTarget != null && pressTarget.GetComponent<Selectable>() != null ? pressTarget : null;
@@ -179,17 +167,13 @@ namespace UnityEngine.EventSystems
 				return;
 			}
 			if (!pressing) return;
-			if (t.phase == TouchPhase.Moved || t.phase == TouchPhase.Stationary)
+			if (t.phase == TouchPhase.Moved)
 			{
 				if (!dragging && (p - startPos).magnitude > 10f)
 				{
 					dragging = true;
-					dragTarget = Chain(pressHit).FirstOrDefault(Drags);
-					Send(dragTarget, EventTriggerType.BeginDrag);
-					Send(dragTarget, EventTriggerType.Drag);
+					Send(Chain(pressHit).FirstOrDefault(Drags), EventTriggerType.BeginDrag);
 				}
-				else if (dragging && p != lastPos) Send(dragTarget, EventTriggerType.Drag);
-				lastPos = p;
 				return;
 			}
 			pressing = false;
@@ -197,18 +181,16 @@ namespace UnityEngine.EventSystems
 			GameObject over = Hits(p).FirstOrDefault();
 			if (dragging)
 			{
-				Send(Chain(over).FirstOrDefault(g => g.GetComponents<EventTrigger>().Any(e => e.isActiveAndEnabled && e.Handles(EventTriggerType.Drop))), EventTriggerType.Drop);
-				Send(dragTarget, EventTriggerType.EndDrag);
 				dragging = false;
 				return;
 			}
-			if (!pressTarget || t.phase == TouchPhase.Canceled || !Chain(over).Contains(pressTarget)) return;
+			if (!pressTarget || !Chain(over).Contains(pressTarget)) return;
 			GameObject target = pressTarget;
 			Send(target, EventTriggerType.PointerClick);
 			Button b = target.GetComponent<Button>();
-			if (b && b.interactable && b.isActiveAndEnabled) EngineHost.Guard(() => b.onClick.Invoke());
+			if (b && b.isActiveAndEnabled) EngineHost.Guard(() => b.onClick.Invoke());
 			Toggle tg = target.GetComponent<Toggle>();
-			if (tg && tg.interactable && tg.isActiveAndEnabled) EngineHost.Guard(() => tg.isOn = !tg.isOn);
+			if (tg && tg.isActiveAndEnabled) EngineHost.Guard(() => tg.isOn = !tg.isOn);
 		}
 	}
 }

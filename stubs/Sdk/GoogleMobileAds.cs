@@ -21,7 +21,7 @@ namespace GoogleMobileAds.Api
 
 	public class BannerView
 	{
-		public readonly string unitId;
+		readonly string unitId;
 
 		public BannerView(string unitId, AdSize size, AdPosition position)
 		{
@@ -37,7 +37,7 @@ namespace GoogleMobileAds.Api
 
 	public class InterstitialAd
 	{
-		public readonly string unitId;
+		readonly string unitId;
 		bool loaded;
 
 		public InterstitialAd(string unitId)
