@@ -112,7 +112,10 @@ public static class ExampleHost
 		Image image = go.GetComponent<Image>();
 		string line = new string(' ', depth * 2) + go.name;
 		if (text != null && text.text != "") {
-			line += " \"" + text.text + "\"";
+			line += " \"" + text.text + "\" " + ColorName(text.color);
+		}
+		if (image != null && image.sprite != null) {
+			line += " " + image.sprite.name;
 		}
 		if (image != null && image.color != Color.white) {
 			line += " " + ColorName(image.color);

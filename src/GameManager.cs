@@ -40,6 +40,10 @@ public class GameManager : MonoBehaviour {
 	void Update() {
 		if (!gameStarted || gameEnded) return;
 		CheckLocalUserTurn();
+		// The automatic play may have ended the match.
+		if (gameEnded) {
+			return;
+		}
 		CheckBotTurn();
 	}
 
@@ -62,6 +66,8 @@ public class GameManager : MonoBehaviour {
 	public void DisplayScreenAllowAccessTournament() {
 		finalScreen.SetActive(false);
 		tournamentScreen.SetActive(true);
+		// Shown once: the tournaments were just unlocked.
+		User.justAllowedTournaments = false;
 	}
 
 	public void PlayCardMovementSound() { sound.PlayFx("MoverCarta", 0.3f); }

@@ -7,6 +7,8 @@ public class HomeManager : MonoBehaviour {
 	public AccountManager account;
 
 	IEnumerator Start () {
+		// Home is never a tournament round.
+		PhotonManager.tournamentMatch = false;
 		// Home was reached through Carga: ready it again for the next load.
 		CargaInterescena.instance.LanzaCorutina ();
 		// The scene's Banner has requested its ad in its own Start.

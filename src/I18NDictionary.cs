@@ -6,6 +6,13 @@ using UnityEngine;
 public static class I18NDictionary {
 	static JSONNode strings;
 
+	// Until the player picks a language, the default one is stored.
+	public static void Init() {
+		if (PlayerPrefs.GetString("Language") == "") {
+			PlayerPrefs.SetString("Language", "English");
+		}
+	}
+
 	public static string Get(string key) {
 		if (strings == null) strings = JSON.Parse(Resources.Load<TextAsset>("Data/Strings").text);
 		JSONNode text = strings[PlayerPrefs.GetString("Language", "English")][key];

@@ -1,3 +1,4 @@
+using System.Collections;
 using SimpleJSON;
 using UnityEngine;
 
@@ -11,8 +12,10 @@ public class Services : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 	}
 
-	// Runs after CargaInterescena's Start (its object comes first in Loading), which readies Carga.
-	void Start() {
+	IEnumerator Start() {
+		// CargaInterescena readies Carga in its own Start: one frame later it is there.
+		yield return null;
+		I18NDictionary.Init();
 		JSONNode data = GameServer.Login();
 		CardRepository.DestroyRepository();
 		CardRepository.Init(data["cards"]);

@@ -12,7 +12,7 @@ public static class User {
 	public static bool tutorialFinished;
 	static int franchiseId;
 	static string facebookId;
-	static bool justAllowedTournaments;
+	public static bool justAllowedTournaments;
 	static HashSet<int> newCards = new HashSet<int>();
 
 	// From the login answer; the card repository is loaded first (counters and line-up point at its cards).

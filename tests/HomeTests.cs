@@ -6,8 +6,6 @@ using Xunit;
 
 public class HomeTests
 {
-	// TestHost.Boot after a change to saved or server data.
-	static void Boot(Action change) { EngineHost.Reset(); GameServer.Load(); change(); ExampleHost.Start(); }
 	static void Tap(params string[] names) { foreach (string n in names) ExampleHost.Tap(n); }
 	static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
 	static string Scene() { return SceneManager.GetActiveScene().name; }
@@ -33,7 +31,7 @@ public class HomeTests
 	[InlineData(false, "1234", "SoundOff SoundOn FacebookLogout FacebookConnect")]
 	public void SoundAndFacebookButtons(bool on, string facebookId, string buttons)
 	{
-		Boot(() => { SoundManager.SetMasterSoundActive(on); GameServer.user["facebook_id"] = facebookId; });
+		TestHost.Boot(() => { SoundManager.SetMasterSoundActive(on); GameServer.user["facebook_id"] = facebookId; });
 		Tap("SettingsButton");
 		Assert.Equal("True False True False", Shown(buttons));
 		Tap(buttons.Split(' ')[0] + "Button");
@@ -111,7 +109,7 @@ public class HomeTests
 	[InlineData("Offer", 2, 4, 3, "#000000")]
 	public void TextTint(string scene, int franchise, int league, int team, string color)
 	{
-		Boot(() => { GameServer.user["league"] = league; GameServer.user["franchise"] = team; });
+		TestHost.Boot(() => { GameServer.user["league"] = league; GameServer.user["franchise"] = team; });
 		Services.instance.currentFranchise = (Franchises)franchise;
 		CargaInterescena.instance.cargaEscena(scene);
 		EngineHost.Wait(1);

@@ -8,8 +8,15 @@ public static class TestHost
 {
 	public static void Boot()
 	{
+		Boot(() => { });
+	}
+
+	// After a change to saved or server data.
+	public static void Boot(System.Action change)
+	{
 		EngineHost.Reset();
 		GameServer.Load();
+		change();
 		ExampleHost.Start();
 	}
 }

@@ -111,6 +111,31 @@ public class TournamentTests
 		Assert.False(PhotonManager.IsTournamentMatch());
 	}
 
+	// The unlocked screen shows once, after a round; its way Home is no round.
+	[Fact]
+	public void TournamentsUnlockedScreenOnce()
+	{
+		TestHost.Boot(() => GameServer.user["just_allowed_tournaments"] = 1);
+		Open("Torneo");
+		ExampleHost.Tap("CoinsButton");
+		// From Torneo, then from Home.
+		foreach (bool first in new[] { true, false }) {
+			ExampleHost.Tap("PlayButton");
+			EngineHost.Wait(5f);
+			GameManager.instance.ShowFinalScreen();
+			EngineHost.Wait(3f);
+			ExampleHost.Tap("ContinueButton");
+			Assert.Equal(first, Shown("TournamentUnlocked"));
+			if (first) {
+				ExampleHost.Tap("TournamentOkButton");
+			}
+			EngineHost.Wait(2f);
+			Assert.Equal("Home", SceneManager.GetActiveScene().name);
+			Assert.False(PhotonManager.IsTournamentMatch());
+		}
+		NoErrors();
+	}
+
 	static bool Won(int reward) { return !GameObject.Find("Reward" + reward).transform.Find("Background").gameObject.activeSelf; }
 
 	[Fact]

@@ -11,7 +11,6 @@ public static class LoadingScene
 
 	static void Build()
 	{
-		// First, so its Start readies Carga before Services' Start asks for the next scene.
 		Make.Obj("CargaInterescena").AddComponent<CargaInterescena>();
 		Make.Obj("Services").AddComponent<Services>().currentFranchise = Franchises.Bralerex;
 		GameObject music = Make.Obj("SoundMenu");
