@@ -1,19 +1,11 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static TestHost;
 
 public class CardsTests
 {
-	static void Open(string scene)
-	{
-		CargaInterescena.instance.cargaEscena(scene);
-		EngineHost.Wait(2f);
-		Assert.Equal(scene, UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-	}
-
 	static CardUI Card(string name) { return GameObject.Find(name).GetComponent<CardUI>(); }
-
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
 
 	[Fact]
 	public void LineUpByTapAndDragUpToSixteen()

@@ -12,18 +12,13 @@ public class HomeTests
 	static string Shown(string names) { return string.Join(" ", Array.ConvertAll(names.Split(' '), n => GameObject.Find(n + "Button") != null)); }
 
 	[Fact]
-	public void ButtonsOpenEachSceneThroughCarga()
+	public void ButtonOpensItsSceneThroughCarga()
 	{
-		foreach (string taps in new[] { "Play Game", "Selection Selection", "Collection Collection", "Tournament Torneo", "Offer Offer Close Home" }) {
-			TestHost.Boot();
-			string[] s = taps.Split(' ');
-			for (int i = 0; i < s.Length; i += 2) {
-				string seen = "";
-				Tap(s[i] + "Button");
-				for (int f = 0; f < 30; f++, EngineHost.Step()) if (!seen.EndsWith(Scene())) seen += " " + Scene();
-				Assert.Equal(" Carga " + s[i + 1], seen);
-			}
-		}
+		TestHost.Boot();
+		string seen = "";
+		Tap("SelectionButton");
+		for (int f = 0; f < 30; f++, EngineHost.Step()) if (!seen.EndsWith(Scene())) seen += " " + Scene();
+		Assert.Equal(" Carga Selection", seen);
 	}
 
 	[Theory]

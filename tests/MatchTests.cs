@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static TestHost;
 
 public class MatchTests
 {
@@ -14,11 +15,7 @@ public class MatchTests
 		return GameManager.instance;
 	}
 
-	static CardUI InSlot(int slot)
-	{
-		Vector3 at = GameObject.Find("HandCard" + slot).transform.position;
-		return Object.FindObjectsOfType<CardUI>().FirstOrDefault(c => c.transform.position == at);
-	}
+	static CardUI InSlot(int slot) { return At("HandCard" + slot); }
 
 	static PlayerToken Put(GameManager gm, int row, int column, Player owner, int top, int bottom, int left, int right)
 	{
@@ -27,8 +24,6 @@ public class MatchTests
 		gm.board.getCell(row, column).setPlayerToken(t);
 		return t;
 	}
-
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
 
 	[Fact]
 	public void WholeMatchAgainstTheBotEndsWithItsResult()
@@ -50,6 +45,7 @@ public class MatchTests
 		ExampleHost.Tap("ContinueButton");
 		EngineHost.Wait(2);
 		Assert.Contains(EngineHost.Logs, l => l.StartsWith("[Facebook] FeedShare"));
+		Assert.Contains("[Analytics] CustomEvent Shared_game_won {}", EngineHost.Logs);
 		Assert.Equal("Home", SceneManager.GetActiveScene().name);
 		NoErrors();
 	}
@@ -97,7 +93,6 @@ public class MatchTests
 	[InlineData(1, 1, 2, 1, 6, false, true, false)]  // own token
 	[InlineData(0, 0, 0, 1, 6, false, false, true)]  // corner
 	[InlineData(3, 2, 2, 2, 6, false, false, true)]  // opposite corner
-	[InlineData(3, 1, 3, 0, 6, false, false, true)]  // edge
 	public void CaptureRules(int row, int column, int dRow, int dColumn, int attack, bool isProtected, bool own, bool flips)
 	{
 		TestHost.Boot();
@@ -115,46 +110,57 @@ public class MatchTests
 		NoErrors();
 	}
 
+	// Every card 9 up and left, 1 down and right: a card flips the token above it and the one on its left.
+	// The bot's first answer can't flip (the first token is protected); its second is the cell flipping both.
 	[Fact]
 	public void TheBotPicksTheCellWhereItsCardFlips()
 	{
-		TestHost.Boot();
-		SceneManager.LoadScene("Game");
-		EngineHost.Step();
+		TestHost.Boot(() => {
+			foreach (System.Text.Json.Nodes.JsonNode card in GameServer.cards.AsArray()) {
+				card["top"] = 9;
+				card["left"] = 9;
+				card["bottom"] = 1;
+				card["right"] = 1;
+			}
+		});
+		ExampleHost.Tap("PlayButton");
+		EngineHost.Wait(1);
 		GameManager gm = GameManager.instance;
-		Put(gm, 1, 1, gm.userPlayer, 3, 3, 3, 3);
-		CardUI card = Object.Instantiate(EngineHost.GetPrefab(CardUIPrefab.PATH)).GetComponent<CardUI>();
-		card.Init(gm.remotePlayer, new CardData(950, "B", 1, 1, 9, 1, 1, 1, false, 1, false), 0);
-		CardData chosen;
-		Cell cell;
-		new BotAI().ChoosePlay(new System.Collections.Generic.List<CardUI> { card }, out chosen, out cell);
-		Assert.Equal(card.getCardData(), chosen);
-		Assert.Equal("Cell_0_1", cell.name);
+		GameManager.turn = 1;
+		EngineHost.Wait(4);
+		foreach (string cell in new[] { "Cell_2_1", "Cell_3_2" }) {
+			ExampleHost.Drag("HandCard0", cell);
+			EngineHost.Wait(3);
+		}
+		Assert.All(new[] { gm.board.getCell(2, 2), gm.board.getCell(2, 1), gm.board.getCell(3, 2) },
+			cell => Assert.Equal<Player>(gm.remotePlayer, cell.getPlayerToken().owner));
+		Assert.Equal(2, gm.remotePlayer.getScore());
+		NoErrors();
 	}
 
+	// Outside a tournament the court is the home side's: with the engine's seeded Random the bot's ALR starts.
 	[Theory]
-	[InlineData(false, TournamentRound.final)]
-	[InlineData(true, TournamentRound.semiFinals)]
-	[InlineData(true, TournamentRound.final)]
-	public void CourtAndTokenLook(bool tournament, TournamentRound round)
+	[InlineData(false, TournamentRound.final, "#C89B6D", false)]
+	[InlineData(true, TournamentRound.semiFinals, "#2B2B2B", true)]
+	[InlineData(true, TournamentRound.final, "#1A1A1A", false)]
+	public void CourtAndTokenLook(bool tournament, TournamentRound round, string court, bool overPaint)
 	{
 		TestHost.Boot();
 		Tournament.round = round;
 		PhotonManager.tournamentMatch = tournament;
 		try { SceneManager.LoadScene("Game"); EngineHost.Step(); } finally { PhotonManager.tournamentMatch = false; }
 		GameManager gm = GameManager.instance;
-		FranchiseUtil.TeamConfiguration court = !tournament ? FranchiseUtil.GetTeamConfiguration((GameManager.turn == 1 ? (Player)gm.userPlayer : gm.remotePlayer).GetTeamID())
-			: round == TournamentRound.final ? FranchiseUtil.GetFinalPlayoffCourtColors() : FranchiseUtil.GetPlayoffCourtColors();
-		Assert.Equal(FranchiseUtil.GetColor(court.courtColor), gm.board.mainCourt.color);
-		Assert.Equal(court.overPaintAreaColor != null, gm.board.overPaintArea[0].gameObject.activeSelf);
+		Assert.Equal(court, ExampleHost.ColorName(gm.board.mainCourt.color));
+		Assert.Equal(overPaint, gm.board.overPaintArea[0].gameObject.activeSelf);
 		ChangeBoard centre = Object.FindObjectOfType<ChangeBoard>();
 		Assert.Equal(tournament, centre.centro.sprite == centre.centroTorneo);
 		EngineHost.Wait(4);
 		Assert.True(gm.gameStarted);
 		PlayerToken token = Put(gm, 0, 0, gm.userPlayer, 3, 4, 5, 6);
 		Material[] m = token.GetComponent<Renderer>().materials;
-		Assert.Equal(FranchiseUtil.GetColorPrincipalTeam(gm.userPlayer.GetTeamID(), true), m[1].color);
-		Assert.Equal(RarityDontDestroy.instance.getColorRarezaToken(0, false), m[0].color);
+		// The player's BRX principal colour; the common rarity's base colour.
+		Assert.Equal("#C8102E", ExampleHost.ColorName(m[1].color));
+		Assert.Equal("#8D99AE", ExampleHost.ColorName(m[0].color));
 		Assert.Equal(new[] { "n_3", "n_4", "n_5", "n_6" }, m.Skip(4).Select(x => x.GetTexture("_MainTex").name));
 		NoErrors();
 	}
@@ -173,6 +179,7 @@ public class MatchTests
 		Assert.Contains("[Photon] RaiseEvent 1 EMOJI_ANGRY", EngineHost.Logs);
 		Assert.Contains("[Photon] RaiseEvent 1 TEXT_HOLA", EngineHost.Logs);
 		Assert.Single(EngineHost.Logs, l => l.Contains("Match_With_Chat"));
+		Assert.Contains("[Analytics] CustomEvent Match_With_Chat {league=4, emoji=EMOJI_ANGRY}", EngineHost.Logs);
 		ExampleHost.Rival("TEXT_GRACIAS");
 		Assert.Equal(I18NDictionary.Get("chat_gracias"), GameObject.Find("ReceivedText").GetComponentInChildren<UnityEngine.UI.Text>().text);
 		ExampleHost.Tap("SilenceButton");

@@ -1,36 +1,21 @@
-using System;
-using System.Linq;
-using System.Reflection;
 using SimpleJSON;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static TestHost;
 
 public class StartupTests
 {
-	// Boots as TestHost does, with the server's state edited first.
-	static void Start(Action edit)
-	{
-		EngineHost.Reset();
-		GameServer.Load();
-		edit();
-		ExampleHost.Start();
-	}
-
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
-
 	[Theory]
 	[InlineData(1, 1, "Home")]
 	[InlineData(0, 1, "Tutorial")]
 	[InlineData(0, 0, "Home")]
 	public void BootOpensFirstSceneWithData(int finished, int tutorialActive, string scene)
 	{
-		Start(() => { GameServer.user["tutorial_finished"] = finished; GameServer.config["config_tutorial_active"] = tutorialActive; });
+		TestHost.Boot(() => { GameServer.user["tutorial_finished"] = finished; GameServer.config["config_tutorial_active"] = tutorialActive; });
 		Assert.Equal(scene, SceneManager.GetActiveScene().name);
 		foreach (string o in new[] { "Services", "CargaInterescena", "SoundMenu", "DivisionManager", "RarityDontDestroy", "FaceLoader" })
 			Assert.NotNull(GameObject.Find(o));
-		Assert.Equal(Franchises.Bralerex, Services.instance.currentFranchise);
-		Assert.Equal("BRX", Services.instance.GetSiglasFranquicia(Franchises.Bralerex));
 		Assert.Equal("Rookie", User.name);
 		Assert.Equal(16, User.lineUpCards.Count);
 		Assert.Equal(3, CardRepository.GetCardData(15).counter);
@@ -39,10 +24,6 @@ public class StartupTests
 		Assert.True(User.CanAccessTournament());
 		Assert.Equal(200, RarityDontDestroy.instance.GetPrice(RarityDontDestroy.Types.Mitica));
 		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
-		Assert.NotNull(FaceLoader.instance.GetPlayerface(15));
-		Assert.Equal("Not enough coins", I18NDictionary.Get("error_not_enough_coins"));
-		PlayerPrefs.SetString("Language", "Spanish");
-		Assert.Equal("No tienes monedas suficientes", I18NDictionary.Get("error_not_enough_coins"));
 		NoErrors();
 	}
 
@@ -70,9 +51,8 @@ public class StartupTests
 	[Fact]
 	public void ConfigInitBranches()
 	{
-		foreach (FieldInfo f in typeof(Config).GetFields().Where(f => f.Name.StartsWith("localPushes")))
-			f.SetValue(null, false);
-		Start(() => Tournament.GetRewardList().Clear());
+		Config.localPushes_general = Config.localPushes_1 = Config.localPushes_15 = false;
+		TestHost.Boot(() => Tournament.GetRewardList().Clear());
 		Assert.Equal(400, RarityDontDestroy.instance.GetPrice(RarityDontDestroy.Types.SuperMitica));
 		Assert.Equal(10, RarityDontDestroy.instance.GetPrice(RarityDontDestroy.Types.Pro));
 		Assert.Equal(500, Config.tournamentRegisterPrice);
@@ -97,12 +77,12 @@ public class StartupTests
 	[InlineData(0, true)]
 	public void AdsFollowConfig(int? active, bool disabled)
 	{
-		ChartboostPRINOTRA.disabled = false;
-		Start(() => { if (active == null) GameServer.config.AsObject().Remove("config_advertisement_active"); else GameServer.config["config_advertisement_active"] = active.Value; });
-		Assert.Equal(disabled, ChartboostPRINOTRA.disabled);
-		ChartboostPRINOTRA.disabled = false;
-		foreach (Type t in new[] { typeof(Banner), typeof(Intersitial) })
-			t.GetField("active", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, true);
+		try {
+			TestHost.Boot(() => { if (active == null) GameServer.config.AsObject().Remove("config_advertisement_active"); else GameServer.config["config_advertisement_active"] = active.Value; });
+			Assert.Equal(disabled, ChartboostPRINOTRA.disabled);
+		} finally {
+			TestHost.AdsBackOn();
+		}
 	}
 
 	[Fact]

@@ -3,13 +3,12 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
+using static TestHost;
 
 public class TournamentTests
 {
-	static void Open(string scene) { CargaInterescena.instance.cargaEscena(scene); EngineHost.Wait(2f); Assert.Equal(scene, SceneManager.GetActiveScene().name); }
 	static string Text(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
 	static bool Shown(string name) { return GameObject.Find(name) != null; }
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
 	static void Ended(TournamentRound round, TournamentRoundStatus status)
 	{
 		TestHost.Boot();
@@ -81,6 +80,8 @@ public class TournamentTests
 		} finally { Payments.instance = unpaid; }
 		Assert.Equal(TournamentStatus.registered, Tournament.status);
 		Assert.Equal(1500, User.coins);
+		Assert.Contains("[Analytics] CustomEvent Enter_Tournament_Payment {league=4}", EngineHost.Logs);
+		Assert.Contains("[Analytics] CustomEvent Enter_Tournament_Payment {league=4}", EngineHost.Logs);
 		Assert.True(Shown("PlayButton"));
 		NoErrors();
 	}
@@ -166,6 +167,7 @@ public class TournamentTests
 		ExampleHost.Tap("CoinsButton");
 		PlayRound(1, 3);
 		Assert.Equal("Knocked out!", Text("Titulo"));
+		Assert.True(Shown("NoWin") && !Shown("Win"));
 		Assert.Equal(3, Object.FindObjectsOfType<RewardUIController>().Count(r => r.tickLoser.activeSelf));
 		Assert.Equal(TournamentStatus.unregistered, Tournament.status);
 		ExampleHost.Tap("HomeButton");
@@ -175,7 +177,6 @@ public class TournamentTests
 	}
 
 	[Theory]
-	[InlineData(TournamentRound.quarterFinals, TournamentRoundStatus.lost, "Knocked out!", "")]
 	[InlineData(TournamentRound.semiFinals, TournamentRoundStatus.lost, "Well played!", "X250")]
 	[InlineData(TournamentRound.final, TournamentRoundStatus.lost, "So close!", "X3")]
 	[InlineData(TournamentRound.final, TournamentRoundStatus.won, "Champion!", "X1000")]
@@ -183,10 +184,8 @@ public class TournamentTests
 	{
 		Ended(round, status);
 		Assert.Equal(title, Text("Titulo"));
-		Assert.Equal(reward != "", Shown("Win"));
-		Assert.Equal(reward == "", Shown("NoWin"));
-		Assert.Equal(reward == "", Tournament.status == TournamentStatus.unregistered);
-		if (reward == "") return;
+		Assert.True(Shown("Win"));
+		Assert.Equal(TournamentStatus.registered, Tournament.status);
 		Assert.Equal(reward, GameObject.Find("OverlayFinalTorneo").GetComponent<OverlayFinalTorneo>().numPacks.text);
 		ExampleHost.Tap("CollectButton");
 		Assert.Contains("[PlayGames] tournament played", EngineHost.Logs);

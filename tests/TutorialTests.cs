@@ -2,29 +2,19 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static TestHost;
 
 public class TutorialTests
 {
 	// Boots a player whose tutorial is pending: Loading opens Tutorial through Carga.
 	static GameManager Tutorial()
 	{
-		EngineHost.Reset();
-		GameServer.Load();
-		GameServer.user["tutorial_finished"] = 0;
-		ExampleHost.Start();
+		TestHost.Boot(() => GameServer.user["tutorial_finished"] = 0);
 		EngineHost.Wait(1);
 		return GameManager.instance;
 	}
 
-	static CardUI At(string place)
-	{
-		Vector3 at = GameObject.Find(place).transform.position;
-		return Object.FindObjectsOfType<CardUI>().FirstOrDefault(c => c.transform.position == at);
-	}
-
 	static Player Owner(GameManager gm, int row, int column) { return gm.board.getCell(row, column).getPlayerToken().owner; }
-
-	static void NoErrors() { Assert.DoesNotContain(EngineHost.Logs, l => l.StartsWith("ERROR")); }
 
 	[Fact]
 	public void TutorialFromItsSceneToThePackRewardAndOnToPacks()
@@ -32,7 +22,9 @@ public class TutorialTests
 		GameManager gm = Tutorial();
 		Assert.Equal("Tutorial", SceneManager.GetActiveScene().name);
 		Assert.True(GameObject.Find("ManoTutorial"));
+		Assert.Contains("[Analytics] CustomEvent Begin_Tutorial {login=Anonimous, referral=Not_Refered}", EngineHost.Logs);
 		ExampleHost.Drag("TutorialCard0", "Cell_1_1");
+		Assert.Contains("[Analytics] CustomEvent Finish_Tutorial_Step {step=DragDropSequence (DragDropSequence)}", EngineHost.Logs);
 		Assert.Equal(gm.userPlayer, Owner(gm, 1, 1));
 		EngineHost.Wait(3);
 		Assert.Equal(gm.remotePlayer, Owner(gm, 1, 2));
@@ -50,7 +42,7 @@ public class TutorialTests
 		Assert.True(gm.board.IsBoardFull());
 		Assert.True(GameObject.Find("PackRewardScreen") && GameObject.Find("EndMatchDarkPanel") && gm.blurCamera.enabled);
 		Assert.Contains("[Analytics] CustomEvent Finish_Tutorial_Step {step=Fase 7 - Se le da sobre}", EngineHost.Logs);
-		Assert.Contains(EngineHost.Logs, l => l.Contains("trackEvent first_game_finished"));
+		Assert.Contains("[AppsFlyer] trackEvent first_game_finished ", EngineHost.Logs);
 		ExampleHost.Tap("OpenPackButton");
 		EngineHost.Step();
 		Assert.Equal("Packs", SceneManager.GetActiveScene().name);
