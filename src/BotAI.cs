@@ -18,7 +18,9 @@ public class BotAI {
 			for (int i = 0; i < board.rows; i++) {
 				for (int j = 0; j < board.columns; j++) {
 					Cell cell = board.getCell(i, j);
-					if (cell.getPlayerToken() != null) continue;
+					if (cell.getPlayerToken() != null) {
+						continue;
+					}
 					float value = CalculateOffensivePlayValue(cell, card) * attackValue + CalculateDefensivePlayValue(cell, card) * defenseValue;
 					if (value > best) {
 						best = value;
@@ -33,10 +35,18 @@ public class BotAI {
 	// The rival tokens the card would flip.
 	protected int CalculateOffensivePlayValue(Cell c, CardUI card) {
 		int value = 0;
-		if (Beats(card, board.getTopNeighbour(c), card.getTopAttack(), t => t.getBottomAttack())) value++;
-		if (Beats(card, board.getBottomNeighbour(c), card.getBottomAttack(), t => t.getTopAttack())) value++;
-		if (Beats(card, board.getLeftNeighbour(c), card.getLeftAttack(), t => t.getRightAttack())) value++;
-		if (Beats(card, board.getRightNeighbour(c), card.getRightAttack(), t => t.getLeftAttack())) value++;
+		if (Beats(card, board.getTopNeighbour(c), card.getTopAttack(), t => t.getBottomAttack())) {
+			value++;
+		}
+		if (Beats(card, board.getBottomNeighbour(c), card.getBottomAttack(), t => t.getTopAttack())) {
+			value++;
+		}
+		if (Beats(card, board.getLeftNeighbour(c), card.getLeftAttack(), t => t.getRightAttack())) {
+			value++;
+		}
+		if (Beats(card, board.getRightNeighbour(c), card.getRightAttack(), t => t.getLeftAttack())) {
+			value++;
+		}
 		return value;
 	}
 

@@ -117,7 +117,11 @@ public static class CardRepository {
 
     public static void DestroyRepository() {
 		cards = null;
-		lista1.Clear(); lista2.Clear(); lista3.Clear(); lista4.Clear(); lista5.Clear();
+		lista1.Clear();
+		lista2.Clear();
+		lista3.Clear();
+		lista4.Clear();
+		lista5.Clear();
 	}    
 
     /// <summary>

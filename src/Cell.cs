@@ -6,9 +6,23 @@ public class Cell : MonoBehaviour {
 	public GameObject selection;
 	PlayerToken token;
 
-	public PlayerToken getPlayerToken() { return token; }
-	public void setPlayerToken(PlayerToken t) { token = t; }
-	public Vector3 GetWorldPosition() { return transform.position; }
-	public void SetSelected() { selection.SetActive(true); }
-	public void SetUnselected() { selection.SetActive(false); }
+	public PlayerToken getPlayerToken() {
+		return token;
+	}
+
+	public void setPlayerToken(PlayerToken t) {
+		token = t;
+	}
+
+	public Vector3 GetWorldPosition() {
+		return transform.position;
+	}
+
+	public void SetSelected() {
+		selection.SetActive(true);
+	}
+
+	public void SetUnselected() {
+		selection.SetActive(false);
+	}
 }

@@ -9,8 +9,27 @@ public class FaceLoader : MonoBehaviour {
 		DontDestroyOnLoad(gameObject);
 	}
 
-	public void AddFacePlayer(int faceId) { GetPlayerfaceTexture(faceId); }
-	public Sprite GetPlayerface(int faceId) { return Resources.Load<Sprite>("Faces/" + faceId) ?? Resources.Load<Sprite>("Faces/default"); }
-	public Texture2D GetPlayerfaceTexture(int faceId) { return Resources.Load<Texture2D>("Faces/" + faceId) ?? Resources.Load<Texture2D>("Faces/default"); }
-	public Sprite GetPlayerShirt(int teamId, bool goalkeeper) { return Resources.Load<Sprite>("Shirts/Shirt_" + teamId + (goalkeeper ? "_GK" : "")); }
+	public void AddFacePlayer(int faceId) {
+		GetPlayerfaceTexture(faceId);
+	}
+
+	public Sprite GetPlayerface(int faceId) {
+		Sprite face = Resources.Load<Sprite>("Faces/" + faceId);
+		if (face == null) {
+			face = Resources.Load<Sprite>("Faces/default");
+		}
+		return face;
+	}
+
+	public Texture2D GetPlayerfaceTexture(int faceId) {
+		Texture2D face = Resources.Load<Texture2D>("Faces/" + faceId);
+		if (face == null) {
+			face = Resources.Load<Texture2D>("Faces/default");
+		}
+		return face;
+	}
+
+	public Sprite GetPlayerShirt(int teamId, bool goalkeeper) {
+		return Resources.Load<Sprite>("Shirts/Shirt_" + teamId + (goalkeeper ? "_GK" : ""));
+	}
 }

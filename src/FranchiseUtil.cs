@@ -14,14 +14,19 @@ public static class FranchiseUtil {
 	static JSONNode table;
 
 	static JSONNode Teams() {
-		if (table == null) table = JSON.Parse(Resources.Load<TextAsset>("Data/Teams").text);
+		if (table == null) {
+			table = JSON.Parse(Resources.Load<TextAsset>("Data/Teams").text);
+		}
 		return table;
 	}
 
 	// A team not in the table: the current franchise's when orFranchise, else null.
 	static JSONNode Team(int teamId, bool orFranchise) {
-		foreach (JSONNode team in Teams()["teams"].Childs)
-			if (team["id"].AsInt == teamId) return team;
+		foreach (JSONNode team in Teams()["teams"].Childs) {
+			if (team["id"].AsInt == teamId) {
+				return team;
+			}
+		}
 		return orFranchise ? Team((int)Services.instance.currentFranchise, false) : null;
 	}
 
@@ -31,26 +36,59 @@ public static class FranchiseUtil {
 	}
 
 	static TeamConfiguration Court(JSONNode c) {
-		return new TeamConfiguration { courtColor = c[0] == null ? null : c[0].Value, paintAreaColor = c[1] == null ? null : c[1].Value,
-			overPaintAreaColor = c[2] == null ? null : c[2].Value, paintLinesColor = c[3] == null ? null : c[3].Value };
+		TeamConfiguration court = new TeamConfiguration();
+		court.courtColor = c[0] == null ? null : c[0].Value;
+		court.paintAreaColor = c[1] == null ? null : c[1].Value;
+		court.overPaintAreaColor = c[2] == null ? null : c[2].Value;
+		court.paintLinesColor = c[3] == null ? null : c[3].Value;
+		return court;
 	}
 
 	public static Color GetColor(string hex) {
 		Color color;
 		return ColorUtility.TryParseHtmlString(hex, out color) ? color : Color.white;
 	}
-	public static Color GetColorPrincipalTeam(int teamId, bool orFranchise) { return TeamColor(teamId, 0, orFranchise); }
-	public static Color GetColorSecundarioTeam(int teamId, bool orFranchise) { return TeamColor(teamId, 1, orFranchise); }
-	public static Color getColorContrastePrincipalTeam(int teamId) { return TeamColor(teamId, 2, true); }
-	public static Color getColorContrasteSecundarioTeam(int teamId) { return TeamColor(teamId, 3, true); }
+
+	public static Color GetColorPrincipalTeam(int teamId, bool orFranchise) {
+		return TeamColor(teamId, 0, orFranchise);
+	}
+
+	public static Color GetColorSecundarioTeam(int teamId, bool orFranchise) {
+		return TeamColor(teamId, 1, orFranchise);
+	}
+
+	public static Color getColorContrastePrincipalTeam(int teamId) {
+		return TeamColor(teamId, 2, true);
+	}
+
+	public static Color getColorContrasteSecundarioTeam(int teamId) {
+		return TeamColor(teamId, 3, true);
+	}
+
 	// The away side wears its secondary colour when its principal one is the home side's.
 	public static Color GetColorVisitanteEnfrentamiento(int homeTeamId, int awayTeamId) {
 		Color away = GetColorPrincipalTeam(awayTeamId, true);
 		return away == GetColorPrincipalTeam(homeTeamId, true) ? GetColorSecundarioTeam(awayTeamId, true) : away;
 	}
-	public static TeamConfiguration GetTeamConfiguration(int teamId) { return Court(Team(teamId, true)["court"]); }
-	public static TeamConfiguration GetPlayoffCourtColors() { return Court(Teams()["playoff"]); }
-	public static TeamConfiguration GetFinalPlayoffCourtColors() { return Court(Teams()["final"]); }
-	public static int GetRandomTeamID() { return Teams()["teams"][Random.Range(0, Teams()["teams"].Count)]["id"].AsInt; }
-	public static string getTeamAcronymById(int teamId) { JSONNode team = Team(teamId, false); return team == null ? "" : team["acronym"].Value; }
+
+	public static TeamConfiguration GetTeamConfiguration(int teamId) {
+		return Court(Team(teamId, true)["court"]);
+	}
+
+	public static TeamConfiguration GetPlayoffCourtColors() {
+		return Court(Teams()["playoff"]);
+	}
+
+	public static TeamConfiguration GetFinalPlayoffCourtColors() {
+		return Court(Teams()["final"]);
+	}
+
+	public static int GetRandomTeamID() {
+		return Teams()["teams"][Random.Range(0, Teams()["teams"].Count)]["id"].AsInt;
+	}
+
+	public static string getTeamAcronymById(int teamId) {
+		JSONNode team = Team(teamId, false);
+		return team == null ? "" : team["acronym"].Value;
+	}
 }

@@ -38,7 +38,9 @@ public class GameManager : MonoBehaviour {
 	}
 
 	void Update() {
-		if (!gameStarted || gameEnded) return;
+		if (!gameStarted || gameEnded) {
+			return;
+		}
 		CheckLocalUserTurn();
 		// The automatic play may have ended the match.
 		if (gameEnded) {
@@ -47,7 +49,9 @@ public class GameManager : MonoBehaviour {
 		CheckBotTurn();
 	}
 
-	public BoardManager GetBoardManager() { return board; }
+	public BoardManager GetBoardManager() {
+		return board;
+	}
 
 	public bool IsPlayerTurn(Player player) {
 		return player == (turn == 1 ? (Player)userPlayer : remotePlayer);
@@ -59,8 +63,12 @@ public class GameManager : MonoBehaviour {
 	}
 
 	public void UpdateMatchStats(bool doubleFlip, bool tripleFlip) {
-		if (doubleFlip) doubles++;
-		if (tripleFlip) triples++;
+		if (doubleFlip) {
+			doubles++;
+		}
+		if (tripleFlip) {
+			triples++;
+		}
 	}
 
 	public void DisplayScreenAllowAccessTournament() {
@@ -70,7 +78,9 @@ public class GameManager : MonoBehaviour {
 		User.justAllowedTournaments = false;
 	}
 
-	public void PlayCardMovementSound() { sound.PlayFx("MoverCarta", 0.3f); }
+	public void PlayCardMovementSound() {
+		sound.PlayFx("MoverCarta", 0.3f);
+	}
 
 	public IEnumerator PlayCardPlayedSound() {
 		yield return new WaitForSeconds(0.3f);
@@ -108,7 +118,9 @@ public class GameManager : MonoBehaviour {
 
 	public virtual void PlayPlayAnimations(int flips, int rarity) {
 		playsAnimationManager.PlayAnimation(flips, rarity);
-		if (flips > 0) StartCoroutine(PlayTokenFlippedSound());
+		if (flips > 0) {
+			StartCoroutine(PlayTokenFlippedSound());
+		}
 	}
 
 	public virtual void ShowFinalScreen() {
@@ -119,9 +131,25 @@ public class GameManager : MonoBehaviour {
 	IEnumerator ShowFinalScreenRoutine() {
 		yield return new WaitForSeconds(2f);
 		int mine = userPlayer.getScore(), rival = remotePlayer.getScore();
-		if (mine > rival) PlayerPrefs.SetInt("ganadas", PlayerPrefs.GetInt("ganadas") + 1);
-		if (PhotonManager.IsTournamentMatch()) { if (mine > rival) Tournament.WinMatch(); else if (mine < rival) Tournament.LoseMatch(); else Tournament.DrawMatch(); }
-		resultText.text = I18NDictionary.Get(mine > rival ? "final_win" : mine < rival ? "final_lose" : "final_draw");
+		if (mine > rival) {
+			PlayerPrefs.SetInt("ganadas", PlayerPrefs.GetInt("ganadas") + 1);
+		}
+		if (PhotonManager.IsTournamentMatch()) {
+			if (mine > rival) {
+				Tournament.WinMatch();
+			} else if (mine < rival) {
+				Tournament.LoseMatch();
+			} else {
+				Tournament.DrawMatch();
+			}
+		}
+		if (mine > rival) {
+			resultText.text = I18NDictionary.Get("final_win");
+		} else if (mine < rival) {
+			resultText.text = I18NDictionary.Get("final_lose");
+		} else {
+			resultText.text = I18NDictionary.Get("final_draw");
+		}
 		scoreText.text = mine + " - " + rival + "  (x2: " + doubles + ", x3: " + triples + ")";
 		shareToggle.isOn = mine > rival;
 		blurCamera.enabled = true;
@@ -134,9 +162,17 @@ public class GameManager : MonoBehaviour {
 		CargaInterescena.instance.cargaEscena(PhotonManager.IsTournamentMatch() ? "Torneo" : "Home");
 	}
 
-	public virtual bool IsTutorial() { return false; }
-	public virtual TutorialSequenceManager.TutorialSequences GetTutorialSequence() { return TutorialSequenceManager.TutorialSequences.NONE; }
-	protected virtual bool CanProcessBackButton() { return true; }
+	public virtual bool IsTutorial() {
+		return false;
+	}
+
+	public virtual TutorialSequenceManager.TutorialSequences GetTutorialSequence() {
+		return TutorialSequenceManager.TutorialSequences.NONE;
+	}
+
+	protected virtual bool CanProcessBackButton() {
+		return true;
+	}
 
 	protected virtual void FlipInitialCoin() {
 		turn = Random.value < 0.5f ? 1 : -1;
@@ -160,6 +196,8 @@ public class GameManager : MonoBehaviour {
 	}
 
 	protected virtual void CheckBotTurn() {
-		if (remotePlayer.IsBot() && IsPlayerTurn(remotePlayer)) remotePlayer.PrepareNextHandToPlay();
+		if (remotePlayer.IsBot() && IsPlayerTurn(remotePlayer)) {
+			remotePlayer.PrepareNextHandToPlay();
+		}
 	}
 }

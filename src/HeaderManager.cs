@@ -27,7 +27,9 @@ public class HeaderManager : MonoBehaviour {
 	}
 
 	void Update() {
-		if (!user) return;
+		if (!user) {
+			return;
+		}
 		userScore.text = user.getScore().ToString();
 		rivalScore.text = rival.getScore().ToString();
 	}

@@ -14,7 +14,9 @@ public static class I18NDictionary {
 	}
 
 	public static string Get(string key) {
-		if (strings == null) strings = JSON.Parse(Resources.Load<TextAsset>("Data/Strings").text);
+		if (strings == null) {
+			strings = JSON.Parse(Resources.Load<TextAsset>("Data/Strings").text);
+		}
 		JSONNode text = strings[PlayerPrefs.GetString("Language", "English")][key];
 		return text == null ? key : text.Value;
 	}

@@ -16,6 +16,8 @@ public class OrbAnimator : MonoBehaviour {
 	}
 
 	void Update() {
-		if (material != null) material.SetFloat(OrbVariable.FILL, 0.5f + 0.5f * Mathf.Sin(Time.time * speed));
+		if (material != null) {
+			material.SetFloat(OrbVariable.FILL, 0.5f + 0.5f * Mathf.Sin(Time.time * speed));
+		}
 	}
 }

@@ -2,5 +2,7 @@
 public static class PhotonManager {
 	public static bool tournamentMatch;
 
-	public static bool IsTournamentMatch() { return tournamentMatch; }
+	public static bool IsTournamentMatch() {
+		return tournamentMatch;
+	}
 }

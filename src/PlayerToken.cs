@@ -17,11 +17,25 @@ public class PlayerToken : MonoBehaviour {
 		GetComponent<TokenTextureController>().asignaTextura(data.Id, data.Top, data.Bottom, data.Left, data.Right, data.Rarity, data.Shiny);
 	}
 
-	public CardData getData() { return data; }
-	public int getTopAttack() { return data.Top; }
-	public int getBottomAttack() { return data.Bottom; }
-	public int getLeftAttack() { return data.Left; }
-	public int getRightAttack() { return data.Right; }
+	public CardData getData() {
+		return data;
+	}
+
+	public int getTopAttack() {
+		return data.Top;
+	}
+
+	public int getBottomAttack() {
+		return data.Bottom;
+	}
+
+	public int getLeftAttack() {
+		return data.Left;
+	}
+
+	public int getRightAttack() {
+		return data.Right;
+	}
 
 	public void SetTeamColors(int teamID, bool principal) {
 		TokenTextureController textures = GetComponent<TokenTextureController>();
@@ -35,10 +49,14 @@ public class PlayerToken : MonoBehaviour {
 	}
 
 	void Update() {
-		if (!moving) return;
+		if (!moving) {
+			return;
+		}
 		transform.position = Vector3.Lerp(transform.position, target, Time.deltaTime * SPEED);
 		moving = Vector3.Distance(transform.position, target) > 0.1f;
-		if (!moving) transform.position = target;
+		if (!moving) {
+			transform.position = target;
+		}
 	}
 
 	public void SetProtected(bool value) {

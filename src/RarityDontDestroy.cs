@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using SimpleJSON;
 using UnityEngine;
 
@@ -27,8 +26,8 @@ public class RarityDontDestroy : MonoBehaviour {
 
 	public static RarityDontDestroy instance;
 
-	public ColoresCartaRarezas[] coloresRarezas;
-	public ColoresCartaRarezas coloresBloqueado;
+	ColoresCartaRarezas[] coloresRarezas;
+	ColoresCartaRarezas coloresBloqueado;
 	Dictionary<Types, int> prices = new Dictionary<Types, int>();
 
 	// Resources/Data/RarityColors: per colour field, six hex values (rarities 1..5, then the locked set).
@@ -44,19 +43,52 @@ public class RarityDontDestroy : MonoBehaviour {
 
 	static ColoresCartaRarezas Read(JSONNode data, int i) {
 		ColoresCartaRarezas c = new ColoresCartaRarezas();
-		foreach (FieldInfo f in typeof(ColoresCartaRarezas).GetFields())
-			if (f.FieldType == typeof(Color))
-				f.SetValue(c, FranchiseUtil.GetColor(data[f.Name][i]));
-		c.efectoShiny = new Material(Shader.Find("Orb")) { name = "EfectoShiny" + (i + 1), color = c.colorPerlasShiny };
-		c.efectoShinyStats = new Material(Shader.Find("Orb")) { name = "EfectoShinyStats" + (i + 1), color = c.colorPerlasShiny };
+		c.colorBase = FranchiseUtil.GetColor(data["colorBase"][i]);
+		c.fondo = FranchiseUtil.GetColor(data["fondo"][i]);
+		c.letra = FranchiseUtil.GetColor(data["letra"][i]);
+		c.posicion = FranchiseUtil.GetColor(data["posicion"][i]);
+		c.escudo = FranchiseUtil.GetColor(data["escudo"][i]);
+		c.escudoShiny = FranchiseUtil.GetColor(data["escudoShiny"][i]);
+		c.colorPerlasShiny = FranchiseUtil.GetColor(data["colorPerlasShiny"][i]);
+		c.fondoCaraBloqueado = FranchiseUtil.GetColor(data["fondoCaraBloqueado"][i]);
+		c.fondoCabeceraShiny = FranchiseUtil.GetColor(data["fondoCabeceraShiny"][i]);
+		c.fondoShinyNorm = FranchiseUtil.GetColor(data["fondoShinyNorm"][i]);
+		c.fondoPosicionShiny = FranchiseUtil.GetColor(data["fondoPosicionShiny"][i]);
+		c.textoNombreJugadorShiny = FranchiseUtil.GetColor(data["textoNombreJugadorShiny"][i]);
+		c.textoPosicionShiny = FranchiseUtil.GetColor(data["textoPosicionShiny"][i]);
+		c.efectoShiny = new Material(Shader.Find("Orb"));
+		c.efectoShiny.name = "EfectoShiny" + (i + 1);
+		c.efectoShiny.color = c.colorPerlasShiny;
+		c.efectoShinyStats = new Material(Shader.Find("Orb"));
+		c.efectoShinyStats.name = "EfectoShinyStats" + (i + 1);
+		c.efectoShinyStats.color = c.colorPerlasShiny;
 		return c;
 	}
 
-	public ColoresCartaRarezas GetColoresRareza(int rarity) { return coloresRarezas[rarity - 1]; }
-	public ColoresCartaRarezas GetColoresBloqueado() { return coloresBloqueado; }
+	public ColoresCartaRarezas GetColoresRareza(int rarity) {
+		return coloresRarezas[rarity - 1];
+	}
+
+	public ColoresCartaRarezas GetColoresBloqueado() {
+		return coloresBloqueado;
+	}
+
 	// Token colours take the rarity counted from 0.
-	public Color getColorRarezaToken(int rarity, bool shiny) { return shiny ? coloresRarezas[rarity].colorPerlasShiny : coloresRarezas[rarity].colorBase; }
-	public Color getColorFondoRarezaToken(int rarity) { return coloresRarezas[rarity].fondo; }
-	public int GetPrice(Types type) { int price; prices.TryGetValue(type, out price); return price; }
-	public void SetPrice(Types type, int price) { prices[type] = price; }
+	public Color getColorRarezaToken(int rarity, bool shiny) {
+		return shiny ? coloresRarezas[rarity].colorPerlasShiny : coloresRarezas[rarity].colorBase;
+	}
+
+	public Color getColorFondoRarezaToken(int rarity) {
+		return coloresRarezas[rarity].fondo;
+	}
+
+	public int GetPrice(Types type) {
+		int price;
+		prices.TryGetValue(type, out price);
+		return price;
+	}
+
+	public void SetPrice(Types type, int price) {
+		prices[type] = price;
+	}
 }

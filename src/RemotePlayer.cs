@@ -25,7 +25,9 @@ public class RemotePlayer : Player {
 	}
 
 	public void PrepareNextHandToPlay() {
-		if (preparing) return;
+		if (preparing) {
+			return;
+		}
 		preparing = true;
 		StartCoroutine(PlayAfterDelay());
 	}

@@ -4,8 +4,13 @@ using UnityEngine;
 public abstract class SequenceBase : MonoBehaviour {
 	public GameObject handSprite;
 
-	protected TutorialGameManager gm { get { return (TutorialGameManager)GameManager.instance; } }
-	protected TutorialHandManager hand { get { return gm.tutorialSequenceManager.THM; } }
+	protected TutorialGameManager Gm {
+		get { return (TutorialGameManager)GameManager.instance; }
+	}
+
+	protected TutorialHandManager Hand {
+		get { return Gm.tutorialSequenceManager.THM; }
+	}
 
 	public abstract void StartSequence();
 
@@ -14,6 +19,6 @@ public abstract class SequenceBase : MonoBehaviour {
 	}
 
 	protected void Next() {
-		gm.tutorialSequenceManager.StartNextSequence();
+		Gm.tutorialSequenceManager.StartNextSequence();
 	}
 }

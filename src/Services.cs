@@ -27,5 +27,7 @@ public class Services : MonoBehaviour {
 		CargaInterescena.instance.cargaEscena(User.tutorialFinished ? "Home" : "Tutorial");
 	}
 
-	public string GetSiglasFranquicia(Franchises franchise) { return FranchiseUtil.getTeamAcronymById((int)franchise); }
+	public string GetSiglasFranquicia(Franchises franchise) {
+		return FranchiseUtil.getTeamAcronymById((int)franchise);
+	}
 }

@@ -6,8 +6,13 @@ public class SoundGameManager : MonoBehaviour {
 	public AudioClip[] clips;
 
 	public void PlayFx(string fxName, float volume) {
-		if (!SoundManager.IsMasterSoundActive()) return;
-		foreach (AudioClip clip in clips)
-			if (clip.name == fxName) source.PlayOneShot(clip, volume);
+		if (!SoundManager.IsMasterSoundActive()) {
+			return;
+		}
+		foreach (AudioClip clip in clips) {
+			if (clip.name == fxName) {
+				source.PlayOneShot(clip, volume);
+			}
+		}
 	}
 }

@@ -27,25 +27,47 @@ public class TournamentController : MonoBehaviour {
 	public void Show() {
 		bool registered = Tournament.status == TournamentStatus.registered;
 		bool lost = Tournament.roundStatus == TournamentRoundStatus.lost;
-		int won = registered ? (int)Tournament.round - 1 + (Tournament.roundStatus == TournamentRoundStatus.won ? 1 : 0) : 0;
+		int won = 0;
+		if (registered) {
+			won = (int)Tournament.round - 1;
+			if (Tournament.roundStatus == TournamentRoundStatus.won) {
+				won++;
+			}
+		}
 		for (int i = 0; i < 3; i++) {
 			rewards[i].SetReward(Tournament.GetReward(2 - i));
-			if (i < won) rewards[i].SetAsWon();
-			else if (registered && lost) rewards[i].SetAsLost();
-			else if (registered && i == won) rewards[i].ActivatePadlockAnimation();
-			matches[i].sprite = !registered || i > won ? imagesContainer.match_next : i < won ? imagesContainer.match_won : lost ? imagesContainer.match_lost : imagesContainer.match_current;
+			if (i < won) {
+				rewards[i].SetAsWon();
+			} else if (registered && lost) {
+				rewards[i].SetAsLost();
+			} else if (registered && i == won) {
+				rewards[i].ActivatePadlockAnimation();
+			}
+			if (!registered || i > won) {
+				matches[i].sprite = imagesContainer.match_next;
+			} else if (i < won) {
+				matches[i].sprite = imagesContainer.match_won;
+			} else if (lost) {
+				matches[i].sprite = imagesContainer.match_lost;
+			} else {
+				matches[i].sprite = imagesContainer.match_current;
+			}
 		}
 		bool ended = registered && (lost || won == 3);
 		popup.SetActive(!registered);
 		playButton.SetActive(registered && !ended);
 		roundText.text = I18NDictionary.Get("tor_round_" + (int)Tournament.round);
-		if (!ended) return;
+		if (!ended) {
+			return;
+		}
 		// 0 out in the first round, 1 in the semi-final, 2 in the final, 3 winner.
 		int outcome = lost ? (int)Tournament.round - 1 : 3;
 		torneoGanado = outcome == 3;
 		overlayFinal.gameObject.SetActive(true);
 		overlayFinal.Init(outcome, outcome > 0 ? Tournament.GetReward(3 - outcome) : null);
-		if (outcome == 0) Tournament.CollectReward();
+		if (outcome == 0) {
+			Tournament.CollectReward();
+		}
 	}
 
 	// The round, played as a tournament match.

@@ -24,7 +24,9 @@ public static class UIOverlayManager {
 			foreach (CardUI card in UnityEngine.Object.FindObjectsOfType<CardUI>())
 				if (card.getCardData() == cd)
 					card.Init(cd, card.isDetail, card.isActive);
-			if (onSold != null) onSold();
+			if (onSold != null) {
+				onSold();
+			}
 		});
 		AddButton(rt, "SellCancel", 130, onCancel);
 	}
@@ -49,7 +51,9 @@ public static class UIOverlayManager {
 		go.AddComponent<Image>();
 		go.AddComponent<Button>().onClick.AddListener(() => {
 			UnityEngine.Object.Destroy(overlay.gameObject);
-			if (onClick != null) onClick();
+			if (onClick != null) {
+				onClick();
+			}
 		});
 	}
 	// The final screen's shot, shared on Facebook with the result and the score.

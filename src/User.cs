@@ -37,12 +37,32 @@ public static class User {
 			newCards.Add(cardId.AsInt);
 	}
 
-	public static int GetFranchiseID() { return franchiseId; }
-	public static bool HasFacebook() { return !string.IsNullOrEmpty(facebookId); }
-	public static bool IsNewCard(int cardId) { return newCards.Contains(cardId); }
-	public static void RemoveNewCard(int cardId) { newCards.Remove(cardId); }
+	public static int GetFranchiseID() {
+		return franchiseId;
+	}
+
+	public static bool HasFacebook() {
+		return !string.IsNullOrEmpty(facebookId);
+	}
+
+	public static bool IsNewCard(int cardId) {
+		return newCards.Contains(cardId);
+	}
+
+	public static void RemoveNewCard(int cardId) {
+		newCards.Remove(cardId);
+	}
+
 	// Divisions count down to 0, the top one.
-	public static bool CanAccessTournament() { return league <= Config.tournamentMinLeague; }
-	public static bool JustAllowAccessTournaments() { return justAllowedTournaments; }
-	public static void SetHasTutorialFinish() { tutorialFinished = true; }
+	public static bool CanAccessTournament() {
+		return league <= Config.tournamentMinLeague;
+	}
+
+	public static bool JustAllowAccessTournaments() {
+		return justAllowedTournaments;
+	}
+
+	public static void SetHasTutorialFinish() {
+		tutorialFinished = true;
+	}
 }
