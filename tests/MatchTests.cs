@@ -6,10 +6,15 @@ using static TestHost;
 
 public class MatchTests
 {
-	// Home's Play button opens Game through Carga; the coin is still in the air.
 	static GameManager Match()
 	{
-		TestHost.Boot();
+		return Match(() => { });
+	}
+
+	// Home's Play button opens Game through Carga, after a change to the server's data; the coin is still in the air.
+	static GameManager Match(System.Action change)
+	{
+		TestHost.Boot(change);
 		ExampleHost.Tap("PlayButton");
 		EngineHost.Wait(1);
 		return GameManager.instance;
@@ -115,7 +120,7 @@ public class MatchTests
 	[Fact]
 	public void TheBotPicksTheCellWhereItsCardFlips()
 	{
-		TestHost.Boot(() => {
+		GameManager gm = Match(() => {
 			foreach (System.Text.Json.Nodes.JsonNode card in GameServer.cards.AsArray()) {
 				card["top"] = 9;
 				card["left"] = 9;
@@ -123,9 +128,6 @@ public class MatchTests
 				card["right"] = 1;
 			}
 		});
-		ExampleHost.Tap("PlayButton");
-		EngineHost.Wait(1);
-		GameManager gm = GameManager.instance;
 		GameManager.turn = 1;
 		EngineHost.Wait(4);
 		foreach (string cell in new[] { "Cell_2_1", "Cell_3_2" }) {
