@@ -111,7 +111,10 @@ public class HandManager : MonoBehaviour {
         if (!gameManager.gameEnded)
         {
             card.StartEntradaConFlip();
-            sound.PlayFx ("robo", 0.1f);
+            if (sound != null)
+            {
+                sound.PlayFx ("robo", 0.1f);
+            }
         }
     }
 
@@ -119,7 +122,7 @@ public class HandManager : MonoBehaviour {
     {
         for (int i = 0; i < cards.Count; i++)
         {
-            if (cards[i].Equals(c))
+            if (cards[i] == c)
             {
                 Destroy(c.gameObject);
                 cards[i] = null;

@@ -35,7 +35,9 @@ public class SoundMenu : MonoBehaviour
 	}
 
 	public void ReduceMusicVolume(float secs){
-		musicVolume = audio.volume;
+		if (!IsInvoking("RestoreMusicVolume")) {
+			musicVolume = audio.volume;
+		}
 		audio.volume = musicVolume * 0.2f;
 		Invoke("RestoreMusicVolume", secs);
 	}

@@ -54,11 +54,8 @@ public class TeamLogoAdapter : MonoBehaviour
     }
     teamLogo.rectTransform.anchoredPosition = new Vector2(logoToUse.posX, logoToUse.posY);
 
-    if (logoToUse.width == 0)
-      return;
-
-
-    teamLogo.rectTransform.sizeDelta = new Vector2(logoToUse.width, logoToUse.width);
+    if (logoToUse.width != 0)
+      teamLogo.rectTransform.sizeDelta = new Vector2(logoToUse.width, logoToUse.width);
 
     if (color != null)
       teamLogo.color = (Color)color;

@@ -37,7 +37,7 @@ public class TutorialBotAI : BotAI {
     }
 
     private void ChooseWorstPlay(CardUI card, out CardData cdReturn, out Cell cellReturn) {
-        cdReturn = null;
+        cdReturn = card.getCardData();
         Cell bestCell = null;
 
         float bestValue = 0;

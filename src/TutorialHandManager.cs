@@ -90,7 +90,7 @@ public class TutorialHandManager : HandManager {
 
     public override void DestroyCard(CardUI c) {
         for (int i = 0; i < cards.Count; i++) {
-			if (cards [i].Equals (c)) {
+			if (cards [i] == c) {
 				Destroy (c.gameObject);
 				cards [i] = null;
 				break;

@@ -91,9 +91,9 @@ public class HomeTests
 		string brx = "Escudo_BRX 300 400#FFFFFF";
 		shows(2, Color.red, "Escudo_BOR 300 400#FF0000");
 		shows(99, null, brx);
-		// No width: placed, keeps size and colour.
+		// No width: placed, keeps its size, takes the colour.
 		adapter.teamLogos[1] = new TeamLogoAdapter.TeamSelectorConfirmacionLogoPosition { posY = 10 };
-		shows(2, Color.red, "Escudo_BOR 10 400#FFFFFF");
+		shows(2, Color.red, "Escudo_BOR 10 400#FF0000");
 	}
 
 	[Theory]

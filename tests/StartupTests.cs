@@ -118,6 +118,7 @@ public class StartupTests
 		EngineHost.Step();
 		Assert.Equal(onInFriends, audio.enabled);
 		SoundMenu.instance.ReduceMusicVolume(1f);
+		SoundMenu.instance.ReduceMusicVolume(1f);
 		Assert.Equal(0.2f, audio.volume, 3);
 		EngineHost.Wait(1.1f);
 		Assert.Equal(1f, audio.volume, 3);

@@ -76,6 +76,7 @@ namespace UnityEngine
 		internal bool awoken, started, sentEnable;
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartRoutine(this, routine); }
 		public void Invoke(string method, float time) { EngineHost.invokes.Add(new EngineHost.Invocation { owner = this, method = method, at = Time.time + time }); }
+		public bool IsInvoking(string method) { return EngineHost.invokes.Exists(i => i.owner == this && i.method == method); }
 	}
 
 	public sealed class GameObject : Object
