@@ -40,9 +40,7 @@ public class BoardManager : MonoBehaviour
 	{
 		this.cellMatrix = new Cell[this.rows, this.columns];
 		this.isFirstPlay = true;
-		Cell[] array = this.cellList;
-		for (int i = 0; i < array.Length; i++) {
-			Cell cell = array[i];
+		foreach (Cell cell in this.cellList) {
 			this.cellMatrix[cell.row, cell.column] = cell;
 		}
 	}
@@ -96,7 +94,7 @@ public class BoardManager : MonoBehaviour
 		this.selectedCell.setPlayerToken(playerToken);
 		this.selectedCell.SetUnselected();
 		c.GetOwner().DestroyCard(c);
-		bool flag = this.ResolvePlay(this.selectedCell);
+		bool flipped = this.ResolvePlay(this.selectedCell);
 		if (this.isFirstPlay) {
 			playerToken.SetProtected(true);
 			this.isFirstPlay = false;
@@ -106,7 +104,7 @@ public class BoardManager : MonoBehaviour
 			this.protectedToken.SetProtected(false);
 		}
 		playerToken.ExpansiveWave();
-		this.ChangeBoardTurnBorder(flag, false);
+		this.ChangeBoardTurnBorder(flipped, false);
 		if (!this.gameManager.IsPlayerTurn(this.gameManager.remotePlayer)) {
 			this.gameManager.PlayCard(c, this.selectedCell);
 		}
@@ -131,11 +129,11 @@ public class BoardManager : MonoBehaviour
 	}
 	public void SetInitialBorder(bool _homeTurn)
 	{
-		int teamID = this.gameManager.userPlayer.GetTeamID();
-		int teamID2 = this.gameManager.remotePlayer.GetTeamID();
-		this.colorHome = FranchiseUtil.GetColorPrincipalTeam(teamID, true);
-		this.colorRemote = FranchiseUtil.GetColorVisitanteEnfrentamiento(teamID, teamID2);
-		int idHome = (!_homeTurn) ? teamID2 : teamID;
+		int userTeamID = this.gameManager.userPlayer.GetTeamID();
+		int remoteTeamID = this.gameManager.remotePlayer.GetTeamID();
+		this.colorHome = FranchiseUtil.GetColorPrincipalTeam(userTeamID, true);
+		this.colorRemote = FranchiseUtil.GetColorVisitanteEnfrentamiento(userTeamID, remoteTeamID);
+		int idHome = (!_homeTurn) ? remoteTeamID : userTeamID;
 		this.homeTurn = _homeTurn;
 		this.SetBorderBoardColor();
 		this.SetCourtColors(idHome);
@@ -155,29 +153,17 @@ public class BoardManager : MonoBehaviour
 			teamConfiguration = FranchiseUtil.GetPlayoffCourtColors();
 		}
 		this.SetColor(this.mainCourt, teamConfiguration.courtColor);
-		using (List<Image>.Enumerator enumerator = this.paintArea.GetEnumerator()) {
-			while (enumerator.MoveNext()) {
-				Image imageTarget = enumerator.Current;
-				this.SetColor(imageTarget, teamConfiguration.paintAreaColor);
-			}
+		foreach (Image imageTarget in this.paintArea) {
+			this.SetColor(imageTarget, teamConfiguration.paintAreaColor);
 		}
-		using (List<Image>.Enumerator enumerator2 = this.overPaintArea.GetEnumerator()) {
-			while (enumerator2.MoveNext()) {
-				Image imageTarget2 = enumerator2.Current;
-				this.SetColor(imageTarget2, teamConfiguration.overPaintAreaColor);
-			}
+		foreach (Image imageTarget in this.overPaintArea) {
+			this.SetColor(imageTarget, teamConfiguration.overPaintAreaColor);
 		}
-		using (List<Image>.Enumerator enumerator3 = this.paintAreaLines.GetEnumerator()) {
-			while (enumerator3.MoveNext()) {
-				Image imageTarget3 = enumerator3.Current;
-				this.SetColor(imageTarget3, teamConfiguration.paintLinesColor);
-			}
+		foreach (Image imageTarget in this.paintAreaLines) {
+			this.SetColor(imageTarget, teamConfiguration.paintLinesColor);
 		}
-		using (List<Image>.Enumerator enumerator4 = this.courtLines.GetEnumerator()) {
-			while (enumerator4.MoveNext()) {
-				Image imageTarget4 = enumerator4.Current;
-				this.SetColor(imageTarget4, teamConfiguration.paintLinesColor);
-			}
+		foreach (Image imageTarget in this.courtLines) {
+			this.SetColor(imageTarget, teamConfiguration.paintLinesColor);
 		}
 	}
 	private void SetColor(Image imageTarget, string hexadecimalColor)
@@ -210,27 +196,27 @@ public class BoardManager : MonoBehaviour
 	public bool ResolvePlay(Cell c)
 	{
 		List<Cell> neighbours = this.getNeighbours(c);
-		int num = 0;
-		foreach (Cell current in neighbours) {
-			if (this.MatchTwoCells(c, current)) {
-				PlayerToken playerToken = current.getPlayerToken();
+		int flips = 0;
+		foreach (Cell neighbour in neighbours) {
+			if (this.MatchTwoCells(c, neighbour)) {
+				PlayerToken playerToken = neighbour.getPlayerToken();
 				if (playerToken != null) {
-					num++;
-					this.HighlightPlay(c.getPlayerToken(), c, current);
+					flips++;
+					this.HighlightPlay(c.getPlayerToken(), c, neighbour);
 					c.getPlayerToken().owner.scorePoint(1);
-					if (current.getPlayerToken().owner.GetType() == typeof(UserPlayer)) {
-						current.getPlayerToken().Flip(false);
+					if (neighbour.getPlayerToken().owner.GetType() == typeof(UserPlayer)) {
+						neighbour.getPlayerToken().Flip(false);
 					} else {
-						current.getPlayerToken().Flip(true);
+						neighbour.getPlayerToken().Flip(true);
 					}
-					current.getPlayerToken().owner = c.getPlayerToken().owner;
+					neighbour.getPlayerToken().owner = c.getPlayerToken().owner;
 					playerToken = null;
 				}
 			}
 		}
-		this.gameManager.UpdateMatchStats(num == 2, num == 3);
-		this.gameManager.PlayPlayAnimations(num, c.getPlayerToken().getData().Rarity);
-		return num > 0;
+		this.gameManager.UpdateMatchStats(flips == 2, flips == 3);
+		this.gameManager.PlayPlayAnimations(flips, c.getPlayerToken().getData().Rarity);
+		return flips > 0;
 	}
 	public virtual void HighlightPlay(PlayerToken pt, Cell attackerCell, Cell defenderCell)
 	{
@@ -249,20 +235,20 @@ public class BoardManager : MonoBehaviour
 	}
 	public List<Cell> getNeighbours(Cell c)
 	{
-		List<Cell> list = new List<Cell>();
+		List<Cell> neighbours = new List<Cell>();
 		if (c.row > 0) {
-			list.Add(this.cellMatrix[c.row - 1, c.column]);
+			neighbours.Add(this.cellMatrix[c.row - 1, c.column]);
 		}
 		if (c.row < this.rows - 1) {
-			list.Add(this.cellMatrix[c.row + 1, c.column]);
+			neighbours.Add(this.cellMatrix[c.row + 1, c.column]);
 		}
 		if (c.column > 0) {
-			list.Add(this.cellMatrix[c.row, c.column - 1]);
+			neighbours.Add(this.cellMatrix[c.row, c.column - 1]);
 		}
 		if (c.column < this.columns - 1) {
-			list.Add(this.cellMatrix[c.row, c.column + 1]);
+			neighbours.Add(this.cellMatrix[c.row, c.column + 1]);
 		}
-		return list;
+		return neighbours;
 	}
 	public Cell getBottomNeighbour(Cell c)
 	{
