@@ -69,18 +69,14 @@ public class EmojiMenuController : MonoBehaviour
 	private void SetMyColors()
 	{
 		Color colorPrincipalTeam = FranchiseUtil.GetColorPrincipalTeam(User.GetFranchiseID(), true);
-		Image[] misElementosColoreables = this.MisElementosColoreables;
-		for (int i = 0; i < misElementosColoreables.Length; i++) {
-			Image image = misElementosColoreables[i];
+		foreach (Image image in this.MisElementosColoreables) {
 			image.color = colorPrincipalTeam;
 		}
 	}
 	private void SetRivalColors()
 	{
 		Color colorPrincipalTeam = FranchiseUtil.GetColorPrincipalTeam(GameManager.instance.remotePlayer.GetTeamID(), false);
-		Image[] rivalElementosColoreables = this.RivalElementosColoreables;
-		for (int i = 0; i < rivalElementosColoreables.Length; i++) {
-			Image image = rivalElementosColoreables[i];
+		foreach (Image image in this.RivalElementosColoreables) {
 			image.color = colorPrincipalTeam;
 		}
 	}
@@ -95,18 +91,18 @@ public class EmojiMenuController : MonoBehaviour
 	public void SendEmoji()
 	{
 		this.HideMenu();
-		EmojiButton component = EventSystem.current.currentSelectedGameObject.GetComponent<EmojiButton>();
-		if (component.emoji == EmojiMenuController.Emojis.NONE) {
+		EmojiButton button = EventSystem.current.currentSelectedGameObject.GetComponent<EmojiButton>();
+		if (button.emoji == EmojiMenuController.Emojis.NONE) {
 			return;
 		}
-		if (component.emoji < EmojiMenuController.Emojis.TEXT_HOLA) {
-			this.ShowSentEmoji(component.emoji);
+		if (button.emoji < EmojiMenuController.Emojis.TEXT_HOLA) {
+			this.ShowSentEmoji(button.emoji);
 		} else {
-			this.ShowSentText(component.emoji);
+			this.ShowSentText(button.emoji);
 		}
-		NetworkManager.instance.SendMessageEv(component.emoji);
+		NetworkManager.instance.SendMessageEv(button.emoji);
 		if (this.unaVezPorPartido) {
-			AnalyticsPRINOTRA.Match_With_Chat(User.league, component.emoji.ToString());
+			AnalyticsPRINOTRA.Match_With_Chat(User.league, button.emoji.ToString());
 			this.unaVezPorPartido = false;
 		}
 	}
@@ -118,12 +114,10 @@ public class EmojiMenuController : MonoBehaviour
 	private void ShowSentEmoji(EmojiMenuController.Emojis em)
 	{
 		this.SentEmojisParent.SetActive(true);
-		GameObject[] sentEmojis = this.SentEmojis;
-		for (int i = 0; i < sentEmojis.Length; i++) {
-			GameObject gameObject = sentEmojis[i];
-			gameObject.SetActive(false);
+		foreach (GameObject sentEmoji in this.SentEmojis) {
+			sentEmoji.SetActive(false);
 		}
-		this.SentEmojis[(int)(em - EmojiMenuController.Emojis.EMOJI_ANGRY)].SetActive(true);
+		this.SentEmojis[em - EmojiMenuController.Emojis.EMOJI_ANGRY].SetActive(true);
 	}
 	private void ShowReceivedText(EmojiMenuController.Emojis em)
 	{
@@ -141,12 +135,10 @@ public class EmojiMenuController : MonoBehaviour
 			return;
 		}
 		this.ReceivedEmojisParent.SetActive(true);
-		GameObject[] receivedEmojis = this.ReceivedEmojis;
-		for (int i = 0; i < receivedEmojis.Length; i++) {
-			GameObject gameObject = receivedEmojis[i];
-			gameObject.SetActive(false);
+		foreach (GameObject receivedEmoji in this.ReceivedEmojis) {
+			receivedEmoji.SetActive(false);
 		}
-		this.ReceivedEmojis[(int)(em - EmojiMenuController.Emojis.EMOJI_ANGRY)].SetActive(true);
+		this.ReceivedEmojis[em - EmojiMenuController.Emojis.EMOJI_ANGRY].SetActive(true);
 	}
 	public void ShowMenu()
 	{

@@ -38,10 +38,10 @@ public class IngameCardController : MonoBehaviour
 	private void Update()
 	{
 		if (this.rotable) {
-			float num = Mathf.Abs(base.transform.eulerAngles.y % 360f);
-			bool b = num < 90f || num > 270f;
-			this.parent.CaraA.SetActive(b);
-			this.parent.CaraB.SetActive(!b);
+			float angle = Mathf.Abs(base.transform.eulerAngles.y % 360f);
+			bool showCaraA = angle < 90f || angle > 270f;
+			this.parent.CaraA.SetActive(showCaraA);
+			this.parent.CaraB.SetActive(!showCaraA);
 		}
 		if (this.goingToHand) {
 			if (this.IsCloseToFinalPosition()) {
@@ -61,26 +61,26 @@ public class IngameCardController : MonoBehaviour
 			if (Input.touchCount <= 0) {
 				return;
 			}
-			Vector2 vector = Input.GetTouch(0).position;
-			base.transform.position = vector + this.dragAdjust;
-			float num2 = Mathf.Lerp(base.transform.localScale.x, this.selectionScale, Time.deltaTime * this.speed);
-			base.transform.localScale = new Vector3(num2, num2, num2);
+			Vector2 touchPosition = Input.GetTouch(0).position;
+			base.transform.position = touchPosition + this.dragAdjust;
+			float scale = Mathf.Lerp(base.transform.localScale.x, this.selectionScale, Time.deltaTime * this.speed);
+			base.transform.localScale = new Vector3(scale, scale, scale);
 			PointerEventData pointerEventData = new PointerEventData(EventSystem.current);
-			pointerEventData.position = vector;
-			List<RaycastResult> list = new List<RaycastResult>();
-			EventSystem.current.RaycastAll(pointerEventData, list);
-			bool flag = false;
-			if (list.Count > 0) {
-				foreach (RaycastResult current in list) {
-					Cell component = current.gameObject.GetComponent<Cell>();
-					if (!(component == null)) {
-						this.gameManager.GetBoardManager().SetSelectedCell(component);
-						flag = true;
+			pointerEventData.position = touchPosition;
+			List<RaycastResult> results = new List<RaycastResult>();
+			EventSystem.current.RaycastAll(pointerEventData, results);
+			bool overCell = false;
+			if (results.Count > 0) {
+				foreach (RaycastResult result in results) {
+					Cell cell = result.gameObject.GetComponent<Cell>();
+					if (cell != null) {
+						this.gameManager.GetBoardManager().SetSelectedCell(cell);
+						overCell = true;
 						break;
 					}
 				}
 			}
-			if (!flag) {
+			if (!overCell) {
 				this.gameManager.GetBoardManager().ClearSelectedCell();
 			}
 		}
@@ -115,8 +115,7 @@ public class IngameCardController : MonoBehaviour
 	}
 	protected bool IsCloseToFinalPosition()
 	{
-		float num = Mathf.Abs((base.transform.position - this.handPosition.position).sqrMagnitude);
-		return num < 0.1f;
+		return Mathf.Abs((base.transform.position - this.handPosition.position).sqrMagnitude) < 0.1f;
 	}
 	public void BeginDrag()
 	{

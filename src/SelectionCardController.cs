@@ -15,9 +15,9 @@ public class SelectionCardController : MonoBehaviour
 	public void Init(CardUI _parent)
 	{
 		this.parent = _parent;
-		GameObject gameObject = GameObject.Find("AlbumController");
-		if (gameObject != null) {
-			this.controller = gameObject.GetComponent<albumController>();
+		GameObject albumObject = GameObject.Find("AlbumController");
+		if (albumObject != null) {
+			this.controller = albumObject.GetComponent<albumController>();
 		}
 	}
 	public void AddToLineUp()
@@ -46,12 +46,10 @@ public class SelectionCardController : MonoBehaviour
 	public void CreatePhantomCard()
 	{
 		this.dragClone = UnityEngine.Object.Instantiate<GameObject>(base.gameObject);
-		CardUI component = this.dragClone.GetComponent<CardUI>();
-		component.Init(this.parent.getCardData(), true, true, 0);
+		this.dragClone.GetComponent<CardUI>().Init(this.parent.getCardData(), true, true, 0);
 		this.dragClone.transform.SetParent(base.transform.GetComponentInParent<Canvas>().transform);
 		this.dragClone.transform.localScale = new Vector3(this.dragScale, this.dragScale, this.dragScale);
-		RectTransform component2 = base.GetComponent<RectTransform>();
-		this.dragClone.GetComponent<RectTransform>().sizeDelta = component2.sizeDelta;
+		this.dragClone.GetComponent<RectTransform>().sizeDelta = base.GetComponent<RectTransform>().sizeDelta;
 	}
 	public void BeginDrag()
 	{
