@@ -60,7 +60,7 @@ public class EmojiMenuController : MonoBehaviour
 			this.SentEmojis = this.SentEmojisOBDANOR;
 			this.EmojiMenu = this.EmojiMenuOBDANOR;
 		}
-		if (GameManager.instance.remotePlayer.GetTeamID() == 50) {
+		if (GameManager.instance.remotePlayer.GetTeamID() == (int)Franchises.Belnotix) {
 			this.ReceivedEmojisParent = this.ReceivedEmojisParentOBDANOR;
 			this.ReceivedEmojis = this.ReceivedEmojisOBDANOR;
 		}

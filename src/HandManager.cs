@@ -98,7 +98,7 @@ public class HandManager : MonoBehaviour {
 
     protected CardUI InstanciarCarta()
     {
-        CardUI card = (CardUI)Instantiate(cardPrefab);
+        CardUI card = Instantiate(cardPrefab);
         card.transform.SetParent(this.transform);
 
         card.GetComponent<RectTransform>().position = initialPosition.position;       

@@ -17,11 +17,11 @@ public class MonedaData : MonoBehaviour {
         switch (valor)                              // En este caso switch es utilizado de mejor manera porque se elige entre 3 opciones
         {
             case 1:
-                Mon = Instantiate(MonedaAzul, transform.position, transform.rotation) as GameObject;
+                Mon = Instantiate(MonedaAzul, transform.position, transform.rotation);
                 Mon.transform.SetParent(this.transform);
                 break;
             case -1:
-                Mon = Instantiate(MonedaLila, transform.position, transform.rotation) as GameObject;
+                Mon = Instantiate(MonedaLila, transform.position, transform.rotation);
                 Mon.transform.SetParent(this.transform);
                 break;
             default:
@@ -34,11 +34,11 @@ public class MonedaData : MonoBehaviour {
         switch (valor)
         {
             case 1:
-                Mon = Instantiate(RotateAzul, transform.position, transform.rotation) as GameObject;
+                Mon = Instantiate(RotateAzul, transform.position, transform.rotation);
                 Mon.transform.SetParent(this.transform);
                 break;
             case -1:
-                Mon = Instantiate(RotateLila, transform.position, transform.rotation) as GameObject;
+                Mon = Instantiate(RotateLila, transform.position, transform.rotation);
                 Mon.transform.SetParent(this.transform);
                 break;
             default:

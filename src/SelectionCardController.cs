@@ -56,7 +56,7 @@ public class SelectionCardController : MonoBehaviour
 		if (!this.parent.isSeleccion) {
 			return;
 		}
-		if (User.lineUpCards.Count < 16) {
+		if (User.lineUpCards.Count < Config.NUM_PLAYERS_IN_LINE_UP) {
 			this.dragFlag = true;
 			if (!this.dragClone) {
 				this.CreatePhantomCard();
@@ -78,7 +78,7 @@ public class SelectionCardController : MonoBehaviour
 		this.controller.swipeBlocked = false;
 		if (this.dragClone) {
 			this.Show();
-			if (this.dragClone.transform.position.y <= (float)(Screen.height / 2)) {
+			if (this.dragClone.transform.position.y <= Screen.height / 2) {
 				UnityEngine.Object.Destroy(this.dragClone.gameObject);
 				this.dragClone = null;
 				this.AddToLineUp();

@@ -46,7 +46,7 @@ public class TokenTextureController : MonoBehaviour {
 			}
 		}
 
-		if(teamID == 2){
+		if(teamID == (int)Franchises.Borussia){
 			isPrincipal = true;
 		}
 

@@ -53,7 +53,7 @@ public class Tournament {
 	{
 		roundStatus = TournamentRoundStatus.won;
 		
-		if((int)round < 3)
+		if(round < TournamentRound.final)
 		{
 			round = round + 1;
 			roundStatus = TournamentRoundStatus.notPlayed;

@@ -6,7 +6,7 @@ public class TutorialRemotePlayer : RemotePlayer {
         base.StartBot();
 		SetUserID("0");
         SetUsername("John Doe");
-        SetDivision(20);
+        SetDivision(MAX_DIVISION);
         SetTeamID(FranchiseUtil.GetRandomTeamID());
     }
 

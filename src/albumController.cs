@@ -63,7 +63,7 @@ public class albumController : MonoBehaviour {
 
 	public void AddCardLineUp(CardUI card) {
 		CardData cd = card.getCardData();
-		if (cd.counter <= 0 || User.lineUpCards.Count >= 16 || User.lineUpCards.ContainsKey(cd.Id))
+		if (cd.counter <= 0 || User.lineUpCards.Count >= Config.NUM_PLAYERS_IN_LINE_UP || User.lineUpCards.ContainsKey(cd.Id))
 			return;
 		User.lineUpCards.Add(cd.Id, cd);
 		ShowInLineUp(cd);
