@@ -16,12 +16,12 @@ public class FranchiseTeamTextSecundarioTint : MonoBehaviour
 	public bool defaultPrincipal;
 
 	bool starter;
-	OfferManager OM;
+	OfferManager offerManager;
 
 	void Start()
 	{
-		OM = FindObjectOfType<OfferManager>();
-		if (OM != null)
+		offerManager = FindObjectOfType<OfferManager>();
+		if (offerManager != null)
 		{
 			if (OfferManager.type == OfferManager.eOfferType.OfferTypeStarterPack)
             {
@@ -49,11 +49,11 @@ public class FranchiseTeamTextSecundarioTint : MonoBehaviour
 				return;
 			}
 
-			if (Services.instance.currentFranchise == Franchises.Psg && OM != null)
+			if (Services.instance.currentFranchise == Franchises.Psg && offerManager != null)
 			{
 				text.color = Color.white;
 			}
-			else if (Services.instance.currentFranchise == Franchises.Borussia && OM != null)
+			else if (Services.instance.currentFranchise == Franchises.Borussia && offerManager != null)
 			{
 				if (starter)
 				{

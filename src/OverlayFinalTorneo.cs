@@ -119,8 +119,7 @@ public class OverlayFinalTorneo : MonoBehaviour {
 	
 	private void ConfigureReward (Reward reward)
 	{
-		string probablyReward = "X" + reward.GetQuantity ();
-		numPacks.text = probablyReward;
+		numPacks.text = "X" + reward.GetQuantity ();
 		win.SetActive (true);
 		noWin.SetActive (false);
 	}

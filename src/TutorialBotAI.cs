@@ -92,24 +92,24 @@ public class TutorialBotAI : BotAI {
         }
 
         // Sumar uno cada vez que mis ataques sean mayores que el valor de las cartas del retador.
-        int value2 = 0;
+        int strongSides = 0;
         foreach(Cell adyacent in surroundingCells) {
             if(c.row < adyacent.row && adyacent.getPlayerToken() == null && card.getTopAttack() > 5) {
-                value2++;
+                strongSides++;
             }
 
             if(c.row > adyacent.row && adyacent.getPlayerToken() == null && card.getBottomAttack() > 5) {
-                value2++;
+                strongSides++;
             }
 
             if(c.column < adyacent.column && adyacent.getPlayerToken() == null && card.getRightAttack() > 5) {
-                value2++;
+                strongSides++;
             }
 
             if(c.column > adyacent.column && adyacent.getPlayerToken() == null && card.getLeftAttack() > 5) {
-                value2++;
+                strongSides++;
             }
         }
-        return (value + value2) / 4;
+        return (value + strongSides) / 4;
     }
 }

@@ -28,8 +28,7 @@ public class videoPrueba : MonoBehaviour {
     // A new Rewarded Video ad is available!
     private void OnAdAvailable(Ad ad)
     {
-		var type = ad.AdFormat;
-		switch (type)
+		switch (ad.AdFormat)
 		{
 			case AdFormat.REWARDED_VIDEO:
 				rewardedVideoAd = ad;
