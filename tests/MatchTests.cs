@@ -104,7 +104,7 @@ public class MatchTests
 		SceneManager.LoadScene("Game");
 		EngineHost.Step();
 		GameManager gm = GameManager.instance;
-		Player rival = own ? (Player)gm.userPlayer : gm.remotePlayer;
+		Player rival = own ? gm.userPlayer : gm.remotePlayer;
 		int up = dRow > row ? attack : 1, down = dRow < row ? attack : 1, left = dColumn < column ? attack : 1, right = dColumn > column ? attack : 1;
 		PlayerToken defender = Put(gm, dRow, dColumn, rival, dRow < row ? 5 : 9, dRow > row ? 5 : 9, dColumn > column ? 5 : 9, dColumn < column ? 5 : 9);
 		defender.SetProtected(isProtected);
